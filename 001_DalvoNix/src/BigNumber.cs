@@ -528,5 +528,35 @@ BigNumber
 
         public
         DigitStore() { na = new long[200][]; }
+
+        private const int
+        ChunkSize = 100;
+
+        /// <summary>
+        /// Reads the digit at index; a digit never written reads as 0.
+        /// </summary>
+        public long
+        nb(int index)
+        {
+            long[] chunk = na[index / ChunkSize];
+            if (chunk == null)
+                return 0L;
+            return chunk[index % ChunkSize];
+        }
+
+        public void
+        nb(int index, long value)
+        {
+            if (na[index / ChunkSize] == null)
+                na[index / ChunkSize] = new long[ChunkSize];
+            na[index / ChunkSize][index % ChunkSize] = value;
+        }
     }
+}
+
+enum
+cu
+{
+    Positive,
+    Negative
 }

@@ -27,9 +27,9 @@ BitBuffer
             int mask = (int)Math.Pow(2, bit);
             bool flag = (value & mask) == 0;
             if (flag)
-                bits += dl.oz(-1363302972);
+                bits += EncryptedStrings.Decrypt(-1363302972);
             else
-                bits += dl.oz(-1363302964);
+                bits += EncryptedStrings.Decrypt(-1363302964);
         }
     }
 
@@ -66,9 +66,9 @@ BitBuffer
             chunk = (string)bits.Clone();
             bits = string.Empty;
             // When bits run short the chunk is padded at the end with the string from
-            // dl.oz(-1363302964), the same one AppendBits writes for a set bit.
+            // EncryptedStrings.Decrypt(-1363302964), the same one AppendBits writes for a set bit.
             while (chunk.Length < count)
-                chunk += dl.oz(-1363302964);
+                chunk += EncryptedStrings.Decrypt(-1363302964);
         }
         int result3 = ToInteger();
         return result3;

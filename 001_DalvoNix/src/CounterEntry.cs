@@ -8,3 +8,7 @@ internal sealed partial class CounterEntry : EntryBase
 	{
 	}
 }
+
+internal abstract class EntryBase
+{
+}

@@ -56,7 +56,7 @@ namespace ZXing.Common
 			// counts above 32 keeps the result within one int.
 			if (numBits < 1 || numBits > 32 || numBits > available())
 			{
-				throw new System.ArgumentException(numBits.ToString(), dl.oz(-1363308623));
+				throw new System.ArgumentException(numBits.ToString(), EncryptedStrings.Decrypt(-1363308623));
 			}
 			
 			int result = 0;

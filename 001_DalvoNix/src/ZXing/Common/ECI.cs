@@ -35,7 +35,7 @@ namespace ZXing.Common
 			// Out-of-range values throw, unlike legal but unsupported values, which return null.
 			if (value_Renamed < 0 || value_Renamed > 999999)
 			{
-				throw new System.ArgumentException(dl.oz(-1363309813) + value_Renamed);
+				throw new System.ArgumentException(EncryptedStrings.Decrypt(-1363309813) + value_Renamed);
 			}
 			// Only 0..899 is looked up, so 900..999999 always returns null.
 			if (value_Renamed < 900)

@@ -44,7 +44,7 @@ namespace DalvoNix.Std.Barcode
 
         int position;
 
-        string encodeData = StringDecoder.oz(-1363300674);
+        string encodeData = EncryptedStrings.Decrypt(-1363300674);
         [Category("Barcode")]
         [Description("CodeBar Start Char")]
         [DefaultValue(typeof(enumCodaBarChar), "cbc_A")]
@@ -78,7 +78,7 @@ namespace DalvoNix.Std.Barcode
             }
         }
 
-        string data = StringDecoder.oz(-1363300674);
+        string data = EncryptedStrings.Decrypt(-1363300674);
         [Category("Barcode")]
         [DefaultValue("1234")]
         public string Data
@@ -96,7 +96,7 @@ namespace DalvoNix.Std.Barcode
                     return;
                 string d = value;
                 if (replaceFirstChar && d.Length >= 1)
-                    d = StringDecoder.oz(-1363302964) + d.Substring(1, d.Length - 1);
+                    d = EncryptedStrings.Decrypt(-1363302964) + d.Substring(1, d.Length - 1);
                 data = d;
                 encodeData = d;
             }
@@ -332,7 +332,7 @@ namespace DalvoNix.Std.Barcode
             addOnStart = position;
             int index;
             int n = System.Convert.ToInt16(addOnData);
-            AddPattern(StringDecoder.oz(-1363301015), StringDecoder.oz(-1363301021), 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301015), EncryptedStrings.Decrypt(-1363301021), 0, 0);
 
             string digit = string.Empty;
             var chars = addOnData.ToCharArray();
@@ -342,17 +342,17 @@ namespace DalvoNix.Std.Barcode
                 if (chars[n] == 'E')
                 {
                     index = FindIndex(45, digit);
-                    AddPattern(StringDecoder.oz(-1363300995), BarcodeTables.ShortPairsJ[index, 1], 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.ShortPairsJ[index, 1], 0, 0);
                 }
                 else
                 {
                     index = FindIndex(46, digit);
-                    AddPattern(StringDecoder.oz(-1363300995), BarcodeTables.ShortPairsK[index, 1], 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.ShortPairsK[index, 1], 0, 0);
                 }
 
                 if (n < 1)
                     //if add more digits
-                    AddPattern(StringDecoder.oz(-1363301112), StringDecoder.oz(-1363301119), 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363301112), EncryptedStrings.Decrypt(-1363301119), 0, 0);
             }
             addOnEnd = position;
         }
@@ -382,10 +382,10 @@ namespace DalvoNix.Std.Barcode
                 odd = !odd;
             }
             n = (oddSum * 3 + evenSum * 9) % 10;
-            string parity = BarcodeTables.MiscTexts[n];
+            string parity = StringTables.MiscTexts[n];
             position = (int)(position + (addOnGap * unitScale / 2.54));
             addOnStart = position;
-            AddPattern(StringDecoder.oz(-1363301015), StringDecoder.oz(-1363301021), 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301015), EncryptedStrings.Decrypt(-1363301021), 0, 0);
             var parityChars = parity.ToCharArray();
             for (i = 0; i < 5; i++)
             {
@@ -393,16 +393,16 @@ namespace DalvoNix.Std.Barcode
                 if (parityChars[i] == 'E')
                 {
                     n = FindIndex(45, digit);
-                    AddPattern(StringDecoder.oz(-1363300995), BarcodeTables.ShortPairsJ[n, 1], 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.ShortPairsJ[n, 1], 0, 0);
                 }
                 else
                 {
                     n = FindIndex(46, digit);
-                    AddPattern(StringDecoder.oz(-1363300995), BarcodeTables.ShortPairsK[n, 1], 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.ShortPairsK[n, 1], 0, 0);
                 }
                 if (i < 4)
                     //if add more digits;
-                    AddPattern(StringDecoder.oz(-1363301112), StringDecoder.oz(-1363301119), 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363301112), EncryptedStrings.Decrypt(-1363301119), 0, 0);
             }
             addOnEnd = position;
         }
@@ -415,7 +415,7 @@ namespace DalvoNix.Std.Barcode
                 case 0:
                     for (o = 0; o < 20; o++)
                     {
-                        if (key.CompareTo(BarcodeTables.PrimaryPairs[o, 0]) == 0)
+                        if (key.CompareTo(StringTables.PrimaryPairs[o, 0]) == 0)
                         {
                             return o;
                         }
@@ -424,7 +424,7 @@ namespace DalvoNix.Std.Barcode
                 case 1:
                     for (o = 0; o < 11; o++)
                     {
-                        if (key.CompareTo(BarcodeTables.AlternatePairs[o, 0]) == 0)
+                        if (key.CompareTo(StringTables.AlternatePairs[o, 0]) == 0)
                         {
                             return o;
                         }
@@ -433,7 +433,7 @@ namespace DalvoNix.Std.Barcode
                 case 6:
                     for (o = 0; o < 44; o++)
                     {
-                        if (key.CompareTo(BarcodeTables.IndexedPairs[o, 0]) == 0)
+                        if (key.CompareTo(StringTables.IndexedPairs[o, 0]) == 0)
                         {
                             return o;
                         }
@@ -442,7 +442,7 @@ namespace DalvoNix.Std.Barcode
                 case 8:
                     for (o = 0; o < 48; o++)
                     {
-                        if (key.CompareTo(BarcodeTables.OffsetPairs[o, 0]) == 0)
+                        if (key.CompareTo(StringTables.OffsetPairs[o, 0]) == 0)
                         {
                             return o;
                         }
@@ -451,7 +451,7 @@ namespace DalvoNix.Std.Barcode
                 case 40:
                     for (o = 0; o < 10; o++)
                     {
-                        if (key.CompareTo(BarcodeTables.ShortPairsA[o, 0]) == 0)
+                        if (key.CompareTo(StringTables.ShortPairsA[o, 0]) == 0)
                         {
                             return o;
                         }
@@ -460,7 +460,7 @@ namespace DalvoNix.Std.Barcode
                 case 41:
                     for (o = 0; o < 10; o++)
                     {
-                        if (key.CompareTo(BarcodeTables.ShortPairsB[o, 0]) == 0)
+                        if (key.CompareTo(StringTables.ShortPairsB[o, 0]) == 0)
                         {
                             return o;
                         }
@@ -469,7 +469,7 @@ namespace DalvoNix.Std.Barcode
                 case 42:
                     for (o = 0; o < 10; o++)
                     {
-                        if (key.CompareTo(BarcodeTables.ShortPairsC[o, 0]) == 0)
+                        if (key.CompareTo(StringTables.ShortPairsC[o, 0]) == 0)
                         {
                             return o;
                         }
@@ -478,7 +478,7 @@ namespace DalvoNix.Std.Barcode
                 case 17:
                     for (o = 0; o < 10; o++)
                     {
-                        if (key.CompareTo(BarcodeTables.ShortPairsD[o, 0]) == 0)
+                        if (key.CompareTo(StringTables.ShortPairsD[o, 0]) == 0)
                         {
                             return o;
                         }
@@ -487,7 +487,7 @@ namespace DalvoNix.Std.Barcode
                 case 47:
                     for (o = 0; o < 10; o++)
                     {
-                        if (key.CompareTo(BarcodeTables.ShortPairsG[o, 0]) == 0)
+                        if (key.CompareTo(StringTables.ShortPairsG[o, 0]) == 0)
                         {
                             return o;
                         }
@@ -496,7 +496,7 @@ namespace DalvoNix.Std.Barcode
                 case 43:
                     for (o = 0; o < 10; o++)
                     {
-                        if (key.CompareTo(BarcodeTables.ShortPairsH[o, 0]) == 0)
+                        if (key.CompareTo(StringTables.ShortPairsH[o, 0]) == 0)
                         {
                             return o;
                         }
@@ -505,7 +505,7 @@ namespace DalvoNix.Std.Barcode
                 case 44:
                     for (o = 0; o < 10; o++)
                     {
-                        if (key.CompareTo(BarcodeTables.ShortPairsI[o, 0]) == 0)
+                        if (key.CompareTo(StringTables.ShortPairsI[o, 0]) == 0)
                         {
                             return o;
                         }
@@ -514,7 +514,7 @@ namespace DalvoNix.Std.Barcode
                 case 45:
                     for (o = 0; o < 10; o++)
                     {
-                        if (key.CompareTo(BarcodeTables.ShortPairsJ[o, 0]) == 0)
+                        if (key.CompareTo(StringTables.ShortPairsJ[o, 0]) == 0)
                         {
                             return o;
                         }
@@ -523,7 +523,7 @@ namespace DalvoNix.Std.Barcode
                 case 46:
                     for (o = 0; o < 10; o++)
                     {
-                        if (key.CompareTo(BarcodeTables.ShortPairsK[o, 0]) == 0)
+                        if (key.CompareTo(StringTables.ShortPairsK[o, 0]) == 0)
                         {
                             return o;
                         }
@@ -532,7 +532,7 @@ namespace DalvoNix.Std.Barcode
                 case 2:
                     for (o = 0; o < 128; o++)
                     {
-                        if (key.CompareTo(BarcodeTables.SecondaryTexts[o]) == 0)
+                        if (key.CompareTo(StringTables.SecondaryTexts[o]) == 0)
                         {
                             return o;
                         }
@@ -541,7 +541,7 @@ namespace DalvoNix.Std.Barcode
                 case 5:
                     for (o = 0; o < 128; o++)
                     {
-                        if (key.CompareTo(BarcodeTables.TertiaryTexts[o]) == 0)
+                        if (key.CompareTo(StringTables.TertiaryTexts[o]) == 0)
                         {
                             return o;
                         }
@@ -599,8 +599,8 @@ namespace DalvoNix.Std.Barcode
             int sum = 0;
             symbol = startChar.ToString() ?? string.Empty;
             int index = FindIndex(0, symbol);
-            symbol = BarcodeTables.PrimaryPairs[index, 1] + StringDecoder.oz(-1363301094);
-            AddPattern(StringDecoder.oz(-1363301102), symbol, 0, 0);
+            symbol = StringTables.PrimaryPairs[index, 1] + EncryptedStrings.Decrypt(-1363301094);
+            AddPattern(EncryptedStrings.Decrypt(-1363301102), symbol, 0, 0);
             position += characterGap;
             sum = index;
             symbol = stopChar.ToString() ?? string.Empty;
@@ -620,8 +620,8 @@ namespace DalvoNix.Std.Barcode
             {
                 symbol = chars[k].ToString() ?? string.Empty;
                 index = FindIndex(0, symbol);
-                symbol = BarcodeTables.PrimaryPairs[index, 1] + StringDecoder.oz(-1363301094);
-                AddPattern(StringDecoder.oz(-1363301102), symbol, 0, 0);
+                symbol = StringTables.PrimaryPairs[index, 1] + EncryptedStrings.Decrypt(-1363301094);
+                AddPattern(EncryptedStrings.Decrypt(-1363301102), symbol, 0, 0);
                 position += characterGap;
             }
 
@@ -634,15 +634,15 @@ namespace DalvoNix.Std.Barcode
                 }
                 if (autoCheckDigit == false && appendCheckToText == true)
                 {
-                    string checkText = BarcodeTables.PrimaryPairs[check, 0];
+                    string checkText = StringTables.PrimaryPairs[check, 0];
                     encodeData = encodeData + checkText.Substring(0, 1);
                 }
-                symbol = BarcodeTables.PrimaryPairs[check, 1] + StringDecoder.oz(-1363301094);
-                AddPattern(StringDecoder.oz(-1363301102), symbol, 0, 0);
+                symbol = StringTables.PrimaryPairs[check, 1] + EncryptedStrings.Decrypt(-1363301094);
+                AddPattern(EncryptedStrings.Decrypt(-1363301102), symbol, 0, 0);
             }
             symbol = stopChar.ToString() ?? string.Empty;
             index = FindIndex(0, symbol);
-            AddPattern(StringDecoder.oz(-1363301087), BarcodeTables.PrimaryPairs[index, 1], 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301087), StringTables.PrimaryPairs[index, 1], 0, 0);
         }
 
         /// <summary>
@@ -656,7 +656,7 @@ namespace DalvoNix.Std.Barcode
             int sum, x, y;
             string bars = string.Empty;
             sum = 0;
-            AddPattern(StringDecoder.oz(-1363301057), StringDecoder.oz(-1363300916), 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301057), EncryptedStrings.Decrypt(-1363300916), 0, 0);
             weight = 1;
             dataLength = encodeData.Length;
             var chars = encodeData.ToCharArray();
@@ -677,20 +677,20 @@ namespace DalvoNix.Std.Barcode
                 var value = FindIndex(1, digit);
                 if (x >= 0)
                 {
-                    bars = BarcodeTables.AlternatePairs[value, 1] + StringDecoder.oz(-1363301094);
-                    AddPattern(StringDecoder.oz(-1363301057), bars, 0, 0);
+                    bars = StringTables.AlternatePairs[value, 1] + EncryptedStrings.Decrypt(-1363301094);
+                    AddPattern(EncryptedStrings.Decrypt(-1363301057), bars, 0, 0);
                 }
             }
             if (checkDigit)
             {
-                digit = BarcodeTables.AlternatePairs[check, 1] + StringDecoder.oz(-1363301094);
-                AddPattern(StringDecoder.oz(-1363301057), digit, 0, 0);
+                digit = StringTables.AlternatePairs[check, 1] + EncryptedStrings.Decrypt(-1363301094);
+                AddPattern(EncryptedStrings.Decrypt(-1363301057), digit, 0, 0);
                 if (autoCheckDigit == false && appendCheckToText == true)
                 {
-                    humanText = encodeData + BarcodeTables.AlternatePairs[check, 0];
+                    humanText = encodeData + StringTables.AlternatePairs[check, 0];
                 }
             }
-            AddPattern(StringDecoder.oz(-1363301057), StringDecoder.oz(-1363300916), 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301057), EncryptedStrings.Decrypt(-1363300916), 0, 0);
         }
 
         /// <summary>
@@ -725,7 +725,7 @@ namespace DalvoNix.Std.Barcode
                         return;
                     }
                 }
-                AddPattern(StringDecoder.oz(-1363301057), StringDecoder.oz(-1363300903), 0, 0);
+                AddPattern(EncryptedStrings.Decrypt(-1363301057), EncryptedStrings.Decrypt(-1363300903), 0, 0);
                 checksum = 103;
             }
             else if (symbology == 5)
@@ -742,7 +742,7 @@ namespace DalvoNix.Std.Barcode
                         return;
                     }
                 }
-                AddPattern(StringDecoder.oz(-1363301057), StringDecoder.oz(-1363300906), 0, 0);
+                AddPattern(EncryptedStrings.Decrypt(-1363301057), EncryptedStrings.Decrypt(-1363300906), 0, 0);
                 checksum = 104;
             }
             else if (symbology == 6)
@@ -784,22 +784,22 @@ namespace DalvoNix.Std.Barcode
                 }
                 length = count;
 
-                AddPattern(StringDecoder.oz(-1363301057), StringDecoder.oz(-1363300893), 0, 0);
+                AddPattern(EncryptedStrings.Decrypt(-1363301057), EncryptedStrings.Decrypt(-1363300893), 0, 0);
                 checksum = 105;
             }
             int weight = 1;
             int p = 0;
             for (p = 0; p <= length - 1; p++)
             {
-                AddPattern(StringDecoder.oz(-1363301057), BarcodeTables.PrimaryTexts[values[p]], 0, 0);
+                AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[values[p]], 0, 0);
                 checksum += (weight * values[p]);
                 weight++;
             }
             // The check symbol is the weighted sum mod 103. The start value carries weight 1 and
             // the data symbols weights 1, 2, 3 and so on.
             var check = checksum % 103;
-            AddPattern(StringDecoder.oz(-1363301057), BarcodeTables.PrimaryTexts[check], 0, 0);
-            AddPattern(StringDecoder.oz(-1363301087), StringDecoder.oz(-1363300880), 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[check], 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301087), EncryptedStrings.Decrypt(-1363300880), 0, 0);
         }
 
         /// <summary>
@@ -843,15 +843,15 @@ namespace DalvoNix.Std.Barcode
             //switch to correct code set
             if (codeSet == 65)
             {
-                AddPattern(StringDecoder.oz(-1363301057), StringDecoder.oz(-1363300903), 0, 0);
+                AddPattern(EncryptedStrings.Decrypt(-1363301057), EncryptedStrings.Decrypt(-1363300903), 0, 0);
             }
             else if (codeSet == 66)
             {
-                AddPattern(StringDecoder.oz(-1363301057), StringDecoder.oz(-1363300906), 0, 0);
+                AddPattern(EncryptedStrings.Decrypt(-1363301057), EncryptedStrings.Decrypt(-1363300906), 0, 0);
             }
             else
             {
-                AddPattern(StringDecoder.oz(-1363301057), StringDecoder.oz(-1363300893), 0, 0);
+                AddPattern(EncryptedStrings.Decrypt(-1363301057), EncryptedStrings.Decrypt(-1363300893), 0, 0);
             }
             count = 1;
             for (i = 0; i < length; i++)
@@ -868,7 +868,7 @@ namespace DalvoNix.Std.Barcode
                         value = (code128Chars[i] - '0') * 10 + (code128Chars[i + 1] - '0');
                         if (value >= 0)
                         {
-                            AddPattern(StringDecoder.oz(-1363301057), BarcodeTables.PrimaryTexts[value], 0, 0);
+                            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[value], 0, 0);
                             done = true;
                             checksum = checksum + value * count;
                             count++;
@@ -890,9 +890,9 @@ namespace DalvoNix.Std.Barcode
                             value = (codeSet == 65 ? 101 : 100);
                             checksum = checksum + value * count;
                             count++;
-                            AddPattern(StringDecoder.oz(-1363301057), BarcodeTables.PrimaryTexts[value], 0, 0);
+                            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[value], 0, 0);
                             value = (code128Chars[i] - '0' + 16);
-                            AddPattern(StringDecoder.oz(-1363301057), BarcodeTables.PrimaryTexts[value], 0, 0);
+                            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[value], 0, 0);
                             checksum = checksum + value * count;
                             count++;
                             done = true;
@@ -909,7 +909,7 @@ namespace DalvoNix.Std.Barcode
                         {
 
                             //Switch to Start A
-                            AddPattern(StringDecoder.oz(-1363301057), BarcodeTables.PrimaryTexts[101], 0, 0);
+                            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[101], 0, 0);
                             checksum = checksum + 101 * count;
                             count++;
                         }
@@ -917,7 +917,7 @@ namespace DalvoNix.Std.Barcode
                         {
 
                             //Start B
-                            AddPattern(StringDecoder.oz(-1363301057), BarcodeTables.PrimaryTexts[100], 0, 0);
+                            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[100], 0, 0);
                             checksum = checksum + 100 * count;
                             count++;
                         }
@@ -927,7 +927,7 @@ namespace DalvoNix.Std.Barcode
                 {
                     if (codeSet != 67)
                     {
-                        AddPattern(StringDecoder.oz(-1363301057), BarcodeTables.PrimaryTexts[99], 0, 0);
+                        AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[99], 0, 0);
                         checksum = checksum + 99 * count;
                         count++;
                     }
@@ -956,7 +956,7 @@ namespace DalvoNix.Std.Barcode
                             codeSet = 66;
                         }
                         //Shift B
-                        AddPattern(StringDecoder.oz(-1363301057), BarcodeTables.PrimaryTexts[value], 0, 0);
+                        AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[value], 0, 0);
                         checksum = checksum + value * count;
                         count++;
                     }
@@ -976,7 +976,7 @@ namespace DalvoNix.Std.Barcode
                         }
 
                         //Shift A
-                        AddPattern(StringDecoder.oz(-1363301057), BarcodeTables.PrimaryTexts[value], 0, 0);
+                        AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[value], 0, 0);
                         checksum = checksum + value * count;
                         count++;
                     }
@@ -986,7 +986,7 @@ namespace DalvoNix.Std.Barcode
                     value = Code128Value(code128Chars[i], (char)codeSet);
                     if (value >= 0)
                     {
-                        AddPattern(StringDecoder.oz(-1363301057), BarcodeTables.PrimaryTexts[value], 0, 0);
+                        AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[value], 0, 0);
                         checksum = checksum + value * count;
                         count++;
                     }
@@ -994,9 +994,9 @@ namespace DalvoNix.Std.Barcode
             }
             //check code
             var check = checksum % 103;
-            AddPattern(StringDecoder.oz(-1363301057), BarcodeTables.PrimaryTexts[check], 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[check], 0, 0);
             //stop pattern
-            AddPattern(StringDecoder.oz(-1363301087), StringDecoder.oz(-1363300880), 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301087), EncryptedStrings.Decrypt(-1363300880), 0, 0);
         }
 
         /// <summary>
@@ -1030,8 +1030,8 @@ namespace DalvoNix.Std.Barcode
                     }
                 }
             }
-            index = FindIndex(6, StringDecoder.oz(-1363300978));
-            AddPattern(StringDecoder.oz(-1363300986), BarcodeTables.IndexedPairs[index, 1], 0, 0);
+            index = FindIndex(6, EncryptedStrings.Decrypt(-1363300978));
+            AddPattern(EncryptedStrings.Decrypt(-1363300986), StringTables.IndexedPairs[index, 1], 0, 0);
             pattern[patternLength++] = '0';
             position += narrowWidth;
             char[] dataChars = encodeData.ToCharArray();
@@ -1043,7 +1043,7 @@ namespace DalvoNix.Std.Barcode
                 if (index > -1)
                 {
                     sum = sum + index;
-                    AddPattern(StringDecoder.oz(-1363300986), BarcodeTables.IndexedPairs[index, 1], 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363300986), StringTables.IndexedPairs[index, 1], 0, 0);
                     pattern[patternLength++] = '0';
                     position += narrowWidth;
                 }
@@ -1059,17 +1059,17 @@ namespace DalvoNix.Std.Barcode
                 // The Code 39 check is the sum of table indices mod 43. Example: indices 1, 2 and
                 // 3 give 6.
                 index = sum % 43;
-                AddPattern(StringDecoder.oz(-1363300986), BarcodeTables.IndexedPairs[index, 1], 0, 0);
+                AddPattern(EncryptedStrings.Decrypt(-1363300986), StringTables.IndexedPairs[index, 1], 0, 0);
                 pattern[patternLength++] = '0';
                 position += narrowWidth;
                 if (autoCheckDigit == false && appendCheckToText == true && symbology == 7)
                 {
-                    humanText += BarcodeTables.IndexedPairs[index, 0];
+                    humanText += StringTables.IndexedPairs[index, 0];
                 }
             }
 
-            index = FindIndex(6, StringDecoder.oz(-1363300978));
-            AddPattern(StringDecoder.oz(-1363300986), BarcodeTables.IndexedPairs[index, 1], 0, 0);
+            index = FindIndex(6, EncryptedStrings.Decrypt(-1363300978));
+            AddPattern(EncryptedStrings.Decrypt(-1363300986), StringTables.IndexedPairs[index, 1], 0, 0);
         }
 
         /// <summary>
@@ -1082,8 +1082,8 @@ namespace DalvoNix.Std.Barcode
             int index, value, x, y, k;
             int sum = 0;
 
-            index = FindIndex(6, StringDecoder.oz(-1363300978));
-            AddPattern(StringDecoder.oz(-1363300986), BarcodeTables.IndexedPairs[index, 1], 0, 0);
+            index = FindIndex(6, EncryptedStrings.Decrypt(-1363300978));
+            AddPattern(EncryptedStrings.Decrypt(-1363300986), StringTables.IndexedPairs[index, 1], 0, 0);
             pattern[patternLength++] = '0';
             position += narrowWidth;
 
@@ -1094,7 +1094,7 @@ namespace DalvoNix.Std.Barcode
                 c = chars[x];
                 if (c < 128)
                 {
-                    string sequence = BarcodeTables.ExtendedTexts[c];
+                    string sequence = StringTables.ExtendedTexts[c];
                     char[] sequenceChars = sequence.ToCharArray();
                     for (y = 0; y < sequence.Length; y++)
                     {
@@ -1103,7 +1103,7 @@ namespace DalvoNix.Std.Barcode
                         if (index > -1)
                         {
                             sum = sum + index;
-                            AddPattern(StringDecoder.oz(-1363300986), BarcodeTables.IndexedPairs[index, 1], 0, 0);
+                            AddPattern(EncryptedStrings.Decrypt(-1363300986), StringTables.IndexedPairs[index, 1], 0, 0);
                             pattern[patternLength++] = '0';
                             position += narrowWidth;
                         }
@@ -1120,7 +1120,7 @@ namespace DalvoNix.Std.Barcode
                 {
                     if (((value == 13) || (value == 9)) && autoCheckDigit == false)
                     {
-                        humanText = humanText + StringDecoder.oz(-1363300970);
+                        humanText = humanText + EncryptedStrings.Decrypt(-1363300970);
                     }
                 }
 
@@ -1136,17 +1136,17 @@ namespace DalvoNix.Std.Barcode
             if (checkDigit == true)
             {
                 index = sum % 43;
-                AddPattern(StringDecoder.oz(-1363300986), BarcodeTables.IndexedPairs[index, 1], 0, 0);
+                AddPattern(EncryptedStrings.Decrypt(-1363300986), StringTables.IndexedPairs[index, 1], 0, 0);
                 pattern[patternLength++] = '0';
                 position += narrowWidth;
                 if (autoCheckDigit == false && appendCheckToText == true)
                 {
-                    humanText = humanText + BarcodeTables.IndexedPairs[index, 0];
+                    humanText = humanText + StringTables.IndexedPairs[index, 0];
                 }
             }
 
-            index = FindIndex(6, StringDecoder.oz(-1363300978));
-            AddPattern(StringDecoder.oz(-1363300986), BarcodeTables.IndexedPairs[index, 1], 0, 0);
+            index = FindIndex(6, EncryptedStrings.Decrypt(-1363300978));
+            AddPattern(EncryptedStrings.Decrypt(-1363300986), StringTables.IndexedPairs[index, 1], 0, 0);
         }
 
         /// <summary>
@@ -1157,7 +1157,7 @@ namespace DalvoNix.Std.Barcode
         /// </summary>
         void EncodeCode93()
         {
-            AddPattern(StringDecoder.oz(-1363301057), StringDecoder.oz(-1363300946), 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301057), EncryptedStrings.Decrypt(-1363300946), 0, 0);
             int weight, sum;
             string symbol;
             int x, y, k;
@@ -1169,7 +1169,7 @@ namespace DalvoNix.Std.Barcode
                 var index = FindIndex(8, symbol);
                 if (index > -1)
                 {
-                    AddPattern(StringDecoder.oz(-1363301057), BarcodeTables.OffsetPairs[index, 1], 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.OffsetPairs[index, 1], 0, 0);
                 }
             }
             sum = 0;
@@ -1200,19 +1200,19 @@ namespace DalvoNix.Std.Barcode
                 }
             }
             checkK = sum % 47;
-            AddPattern(StringDecoder.oz(-1363301057), BarcodeTables.OffsetPairs[checkC, 1], 0, 0);
-            AddPattern(StringDecoder.oz(-1363301057), BarcodeTables.OffsetPairs[checkK, 1], 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.OffsetPairs[checkC, 1], 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.OffsetPairs[checkK, 1], 0, 0);
             if (appendCheckToText == true)
             {
                 humanText = encodeData;
-                humanText = humanText + BarcodeTables.OffsetPairs[checkC, 0];
-                humanText = humanText + BarcodeTables.OffsetPairs[checkK, 0];
+                humanText = humanText + StringTables.OffsetPairs[checkC, 0];
+                humanText = humanText + StringTables.OffsetPairs[checkK, 0];
             }
             else
             {
                 humanText = encodeData;
             }
-            AddPattern(StringDecoder.oz(-1363301087), StringDecoder.oz(-1363300933), 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301087), EncryptedStrings.Decrypt(-1363300933), 0, 0);
         }
 
         /// <summary>
@@ -1256,7 +1256,7 @@ namespace DalvoNix.Std.Barcode
             {
                 if (k < length - 3)
                 {
-                    if (encodeData.Substring(k, 4).CompareTo(StringDecoder.oz(-1363301303)) == 0)
+                    if (encodeData.Substring(k, 4).CompareTo(EncryptedStrings.Decrypt(-1363301303)) == 0)
                     {
                         fnc1[used] = 1;
                         k = k + 3;
@@ -1282,7 +1282,7 @@ namespace DalvoNix.Std.Barcode
 
             length = used;
 
-            AddPattern(StringDecoder.oz(-1363301057), StringDecoder.oz(-1363300893), 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301057), EncryptedStrings.Decrypt(-1363300893), 0, 0);
             // The loop runs to i == length so that an FNC1 flagged after the last char is still
             // emitted. It then stops before any char would be read.
             for (i = 0; i <= length; i++)
@@ -1290,7 +1290,7 @@ namespace DalvoNix.Std.Barcode
                 if (fnc1[i] == 1)
                 {
                     value = 102;
-                    AddPattern(StringDecoder.oz(-1363301057), BarcodeTables.PrimaryTexts[102], 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[102], 0, 0);
                     checksum = checksum + value * count;
                     count++;
                 }
@@ -1307,7 +1307,7 @@ namespace DalvoNix.Std.Barcode
                         value = (code128Chars[i] - '0') * 10 + (code128Chars[i + 1] - '0');
                         if (value >= 0)
                         {
-                            AddPattern(StringDecoder.oz(-1363301057), BarcodeTables.PrimaryTexts[value], 0, 0);
+                            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[value], 0, 0);
                             done = true;
                             checksum = checksum + value * count;
                             count++;
@@ -1326,9 +1326,9 @@ namespace DalvoNix.Std.Barcode
                             value = (codeSet == 65 ? 101 : 100);
                             checksum = checksum + value * count;
                             count++;
-                            AddPattern(StringDecoder.oz(-1363301057), BarcodeTables.PrimaryTexts[value], 0, 0);
+                            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[value], 0, 0);
                             value = (code128Chars[i] - '0' + 16);
-                            AddPattern(StringDecoder.oz(-1363301057), BarcodeTables.PrimaryTexts[value], 0, 0);
+                            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[value], 0, 0);
                             checksum = checksum + value * count;
                             count++;
                             done = true;
@@ -1344,14 +1344,14 @@ namespace DalvoNix.Std.Barcode
                         if (codeSet == 65)
                         {
                             //Switch to Start A
-                            AddPattern(StringDecoder.oz(-1363301057), BarcodeTables.PrimaryTexts[101], 0, 0);
+                            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[101], 0, 0);
                             checksum = checksum + 101 * count;
                             count++;
                         }
                         else if (codeSet == 66)
                         {
                             //Start B
-                            AddPattern(StringDecoder.oz(-1363301057), BarcodeTables.PrimaryTexts[100], 0, 0);
+                            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[100], 0, 0);
                             checksum = checksum + 100 * count;
                             count++;
                         }
@@ -1361,7 +1361,7 @@ namespace DalvoNix.Std.Barcode
                 {
                     if (codeSet != 67)
                     {
-                        AddPattern(StringDecoder.oz(-1363301057), BarcodeTables.PrimaryTexts[99], 0, 0);
+                        AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[99], 0, 0);
                         checksum = checksum + 99 * count;
                         count++;
                     }
@@ -1384,7 +1384,7 @@ namespace DalvoNix.Std.Barcode
                             codeSet = 66;
                         }
                         //Shift B
-                        AddPattern(StringDecoder.oz(-1363301057), BarcodeTables.PrimaryTexts[value], 0, 0);
+                        AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[value], 0, 0);
                         checksum = checksum + value * count;
                         count++;
                     }
@@ -1401,14 +1401,14 @@ namespace DalvoNix.Std.Barcode
                         }
 
                         //Shift A
-                        AddPattern(StringDecoder.oz(-1363301057), BarcodeTables.PrimaryTexts[value], 0, 0);
+                        AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[value], 0, 0);
                         checksum = checksum + value * count;
                         count++;
                     }
                     value = Code128Value(code128Chars[i], (char)codeSet);
                     if (value >= 0)
                     {
-                        AddPattern(StringDecoder.oz(-1363301057), BarcodeTables.PrimaryTexts[value], 0, 0);
+                        AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[value], 0, 0);
                         checksum = checksum + value * count;
                         count++;
                     }
@@ -1418,10 +1418,10 @@ namespace DalvoNix.Std.Barcode
 
             //check code
             var check = checksum % 103;
-            AddPattern(StringDecoder.oz(-1363301057), BarcodeTables.PrimaryTexts[check], 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[check], 0, 0);
 
             // stop pattern
-            AddPattern(StringDecoder.oz(-1363301087), StringDecoder.oz(-1363300880), 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301087), EncryptedStrings.Decrypt(-1363300880), 0, 0);
         }
 
         /// <summary>
@@ -1530,22 +1530,22 @@ namespace DalvoNix.Std.Barcode
                 {
                     while (encodeData.Length < 12)
                     {
-                        encodeData = encodeData + StringDecoder.oz(-1363302972);
+                        encodeData = encodeData + EncryptedStrings.Decrypt(-1363302972);
                     }
                 }
                 encodeData = encodeData + Mod10CheckChar(encodeData).ToString();
             }
-            AddPattern(StringDecoder.oz(-1363301015), StringDecoder.oz(-1363301308), 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301015), EncryptedStrings.Decrypt(-1363301308), 0, 0);
             leftGuardEnd = position;
             int n;
             string digit;
             var chars = encodeData.ToCharArray();
             // The first digit is not drawn as bars. It picks the parity row that decides set A or
             // B for digits 2..6. Digit 1 is always set A, and digits 7..12 always use set C.
-            string parity = BarcodeTables.ShortTexts[chars[0] - '0'];
+            string parity = StringTables.ShortTexts[chars[0] - '0'];
             digit = chars[1].ToString() ?? string.Empty;
             index = FindIndex(40, digit);
-            AddPattern(StringDecoder.oz(-1363300995), BarcodeTables.ShortPairsA[index, 1], 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.ShortPairsA[index, 1], 0, 0);
             for (n = 2; n <= 12; n++)
             {
                 digit = chars[n].ToString() ?? string.Empty;
@@ -1554,30 +1554,30 @@ namespace DalvoNix.Std.Barcode
                     if (parity[n - 2] == 'B')
                     {
                         index = FindIndex(41, digit);
-                        AddPattern(StringDecoder.oz(-1363300995), BarcodeTables.ShortPairsB[index, 1], 0, 0);
+                        AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.ShortPairsB[index, 1], 0, 0);
                     }
                     else
                     {
                         index = FindIndex(40, digit);
-                        AddPattern(StringDecoder.oz(-1363300995), BarcodeTables.ShortPairsA[index, 1], 0, 0);
+                        AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.ShortPairsA[index, 1], 0, 0);
                     }
                 }
                 else
                 {
                     index = FindIndex(42, digit);
-                    AddPattern(StringDecoder.oz(-1363301282), BarcodeTables.ShortPairsC[index, 1], 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363301282), StringTables.ShortPairsC[index, 1], 0, 0);
                 }
                 // The center guard sits after the sixth drawn digit. Its start and end are kept
                 // one narrow module inside the guard bars so a renderer can extend them.
                 if (n == 6)
                 {
                     centerGuardStart = position + narrowWidth;
-                    AddPattern(StringDecoder.oz(-1363301271), StringDecoder.oz(-1363301275), 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363301271), EncryptedStrings.Decrypt(-1363301275), 0, 0);
                     centerGuardEnd = position - narrowWidth;
                 }
             }
             rightGuardStart = position;
-            AddPattern(StringDecoder.oz(-1363301015), StringDecoder.oz(-1363301308), 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301015), EncryptedStrings.Decrypt(-1363301308), 0, 0);
             symbolEnd = position;
 
             if (addOnType == 1)
@@ -1612,13 +1612,13 @@ namespace DalvoNix.Std.Barcode
                 {
                     while (encodeData.Length < 7)
                     {
-                        encodeData = encodeData + StringDecoder.oz(-1363302972);
+                        encodeData = encodeData + EncryptedStrings.Decrypt(-1363302972);
                     }
                 }
                 encodeData = encodeData + Mod10CheckChar(encodeData).ToString();
             }
 
-            AddPattern(StringDecoder.oz(-1363301015), StringDecoder.oz(-1363301308), 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301015), EncryptedStrings.Decrypt(-1363301308), 0, 0);
             leftGuardEnd = position;
             string digit;
             var chars = encodeData.ToCharArray();
@@ -1628,22 +1628,22 @@ namespace DalvoNix.Std.Barcode
                 if (i <= 3)
                 {
                     n = FindIndex(40, digit);
-                    AddPattern(StringDecoder.oz(-1363300995), BarcodeTables.ShortPairsA[n, 1], 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.ShortPairsA[n, 1], 0, 0);
                 }
                 else
                 {
                     n = FindIndex(42, digit);
-                    AddPattern(StringDecoder.oz(-1363301282), BarcodeTables.ShortPairsC[n, 1], 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363301282), StringTables.ShortPairsC[n, 1], 0, 0);
                 }
                 if (i == 3)
                 {
                     centerGuardStart = position + narrowWidth;
-                    AddPattern(StringDecoder.oz(-1363301271), StringDecoder.oz(-1363301275), 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363301271), EncryptedStrings.Decrypt(-1363301275), 0, 0);
                     centerGuardEnd = position - narrowWidth;
                 }
             }
             rightGuardStart = position;
-            AddPattern(StringDecoder.oz(-1363301015), StringDecoder.oz(-1363301308), 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301015), EncryptedStrings.Decrypt(-1363301308), 0, 0);
             symbolEnd = position;
 
             if (addOnType == 1)
@@ -1669,16 +1669,16 @@ namespace DalvoNix.Std.Barcode
             char[] chars;
             int index;
             bool odd = true;
-            AddPattern(StringDecoder.oz(-1363301282), StringDecoder.oz(-1363301263), 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301282), EncryptedStrings.Decrypt(-1363301263), 0, 0);
             dataLength = encodeData.Length;
 
             if (dataLength % 2 == 0 && checkDigit == true)
             {
-                text = StringDecoder.oz(-1363302972) + encodeData;
+                text = EncryptedStrings.Decrypt(-1363302972) + encodeData;
             }
             else if (dataLength % 2 == 1 && checkDigit == false)
             {
-                text = StringDecoder.oz(-1363302972) + encodeData;
+                text = EncryptedStrings.Decrypt(-1363302972) + encodeData;
             }
             else
             {
@@ -1733,17 +1733,17 @@ namespace DalvoNix.Std.Barcode
                 var spaceDigit = FindIndex(47, digit);
                 for (k = 0; k < 5; k++)
                 {
-                    var barWidths = BarcodeTables.ShortPairsG[barDigit, 1].ToCharArray();
+                    var barWidths = StringTables.ShortPairsG[barDigit, 1].ToCharArray();
                     buffer[0] = barWidths[k];
                     digit = new string(buffer);
-                    AddPattern(StringDecoder.oz(-1363301364), digit, 0, 0);
-                    var spaceWidths = BarcodeTables.ShortPairsG[spaceDigit, 1].ToCharArray();
+                    AddPattern(EncryptedStrings.Decrypt(-1363301364), digit, 0, 0);
+                    var spaceWidths = StringTables.ShortPairsG[spaceDigit, 1].ToCharArray();
                     buffer[0] = spaceWidths[k];
                     digit = new string(buffer);
-                    AddPattern(StringDecoder.oz(-1363301372), digit, 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363301372), digit, 0, 0);
                 }
             }
-            AddPattern(StringDecoder.oz(-1363301015), StringDecoder.oz(-1363301348), 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301015), EncryptedStrings.Decrypt(-1363301348), 0, 0);
             if (symbology == 14)
             {
                 //interleaved 2 of 5
@@ -1775,18 +1775,18 @@ namespace DalvoNix.Std.Barcode
                 {
                     while (encodeData.Length < 10)
                     {
-                        encodeData = encodeData + StringDecoder.oz(-1363302972);
+                        encodeData = encodeData + EncryptedStrings.Decrypt(-1363302972);
                     }
                 }
-                formattedText = StringDecoder.oz(-1363301354);
+                formattedText = EncryptedStrings.Decrypt(-1363301354);
                 formattedText = formattedText + encodeData.Substring(0, 1);
-                formattedText = formattedText + StringDecoder.oz(-1363301342);
+                formattedText = formattedText + EncryptedStrings.Decrypt(-1363301342);
                 formattedText = formattedText + encodeData.Substring(1, 3);
-                formattedText = formattedText + StringDecoder.oz(-1363301342);
+                formattedText = formattedText + EncryptedStrings.Decrypt(-1363301342);
                 formattedText = formattedText + encodeData.Substring(4, 5);
-                formattedText = formattedText + StringDecoder.oz(-1363301342);
+                formattedText = formattedText + EncryptedStrings.Decrypt(-1363301342);
                 formattedText = formattedText + encodeData.Substring(9, 1);
-                encodeData = StringDecoder.oz(-1363301318) + encodeData.Substring(0, 9);
+                encodeData = EncryptedStrings.Decrypt(-1363301318) + encodeData.Substring(0, 9);
             }
             EncodeEan13();
         }
@@ -1803,7 +1803,7 @@ namespace DalvoNix.Std.Barcode
 
         void EncodeTwoOfFive()
         {
-            AddPattern(StringDecoder.oz(-1363301057), StringDecoder.oz(-1363301324), 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301057), EncryptedStrings.Decrypt(-1363301324), 0, 0);
             int i;
             string widths;
             int index;
@@ -1814,11 +1814,11 @@ namespace DalvoNix.Std.Barcode
             {
                 digit = chars[i].ToString() ?? string.Empty;
                 index = FindIndex(47, digit);
-                widths = BarcodeTables.ShortPairsG[index, 1];
-                widths += StringDecoder.oz(-1363301094);
-                AddPattern(StringDecoder.oz(-1363301057), widths, 0, 0);
+                widths = StringTables.ShortPairsG[index, 1];
+                widths += EncryptedStrings.Decrypt(-1363301094);
+                AddPattern(EncryptedStrings.Decrypt(-1363301057), widths, 0, 0);
             }
-            AddPattern(StringDecoder.oz(-1363301057), StringDecoder.oz(-1363301324), 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301057), EncryptedStrings.Decrypt(-1363301324), 0, 0);
         }
 
         /// <summary>
@@ -1830,7 +1830,7 @@ namespace DalvoNix.Std.Barcode
         /// </summary>
         void EncodeMsi()
         {
-            AddPattern(StringDecoder.oz(-1363301183), StringDecoder.oz(-1363301308), 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301183), EncryptedStrings.Decrypt(-1363301308), 0, 0);
             int sum = 0;
             int number = 0;
             int o, x, y;
@@ -1864,7 +1864,7 @@ namespace DalvoNix.Std.Barcode
             for (y = 0; y < dataLength; y++)
             {
                 digitValue = chars[y] - '0';
-                AddPattern(StringDecoder.oz(-1363301102), BarcodeTables.ShortPairsD[digitValue, 1], 0, 0);
+                AddPattern(EncryptedStrings.Decrypt(-1363301102), StringTables.ShortPairsD[digitValue, 1], 0, 0);
             }
             sum = sum % 10;
             if (sum != 0)
@@ -1874,13 +1874,13 @@ namespace DalvoNix.Std.Barcode
             humanText = encodeData;
             if (checkDigit == true)
             {
-                AddPattern(StringDecoder.oz(-1363301087), BarcodeTables.ShortPairsD[sum, 1], 0, 0);
+                AddPattern(EncryptedStrings.Decrypt(-1363301087), StringTables.ShortPairsD[sum, 1], 0, 0);
                 if (autoCheckDigit == false && appendCheckToText == true)
                 {
-                    humanText = humanText + BarcodeTables.ShortPairsD[sum, 0];
+                    humanText = humanText + StringTables.ShortPairsD[sum, 0];
                 }
             }
-            AddPattern(StringDecoder.oz(-1363301157), StringDecoder.oz(-1363301263), 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301157), EncryptedStrings.Decrypt(-1363301263), 0, 0);
         }
 
         void EncodeUpcA()
@@ -1895,12 +1895,12 @@ namespace DalvoNix.Std.Barcode
                 {
                     while (encodeData.Length < 11)
                     {
-                        encodeData = encodeData + StringDecoder.oz(-1363302972);
+                        encodeData = encodeData + EncryptedStrings.Decrypt(-1363302972);
                     }
                 }
                 encodeData = encodeData + Mod10CheckChar(encodeData).ToString();
             }
-            AddPattern(StringDecoder.oz(-1363301015), StringDecoder.oz(-1363301308), 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301015), EncryptedStrings.Decrypt(-1363301308), 0, 0);
             leftGuardEnd = position;
             dataLength = encodeData.Length;
             int index;
@@ -1911,24 +1911,24 @@ namespace DalvoNix.Std.Barcode
                 if (x <= 5)
                 {
                     index = FindIndex(43, digit);
-                    AddPattern(StringDecoder.oz(-1363300995), BarcodeTables.ShortPairsH[index, 1], 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.ShortPairsH[index, 1], 0, 0);
                 }
                 else
                 {
                     index = FindIndex(44, digit);
-                    AddPattern(StringDecoder.oz(-1363301282), BarcodeTables.ShortPairsI[index, 1], 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363301282), StringTables.ShortPairsI[index, 1], 0, 0);
                 }
                 if (x == 5)
                 {
                     centerGuardStart = position + narrowWidth;
-                    AddPattern(StringDecoder.oz(-1363301271), StringDecoder.oz(-1363301275), 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363301271), EncryptedStrings.Decrypt(-1363301275), 0, 0);
                     centerGuardEnd = position - narrowWidth;
                 }
             }
 
             rightGuardStart = position;
 
-            AddPattern(StringDecoder.oz(-1363301015), StringDecoder.oz(-1363301308), 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301015), EncryptedStrings.Decrypt(-1363301308), 0, 0);
             symbolEnd = position;
 
             if (addOnType == 1)
@@ -2023,17 +2023,17 @@ namespace DalvoNix.Std.Barcode
                 case '2':
                     AppendRange(source, ref target, 0, 3);
                     AppendRange(source, ref target, 6, 1);
-                    Append(target, StringDecoder.oz(-1363302708));
+                    Append(target, EncryptedStrings.Decrypt(-1363302708));
                     AppendRange(source, ref target, 3, 3);
                     break;
                 case '3':
                     AppendRange(source, ref target, 0, 4);
-                    Append(target, StringDecoder.oz(-1363302580));
+                    Append(target, EncryptedStrings.Decrypt(-1363302580));
                     AppendRange(source, ref target, 4, 2);
                     break;
                 case '4':
                     AppendRange(source, ref target, 0, 5);
-                    Append(target, StringDecoder.oz(-1363302580));
+                    Append(target, EncryptedStrings.Decrypt(-1363302580));
                     AppendRange(source, ref target, 5, 1);
                     break;
                 case '5':
@@ -2042,7 +2042,7 @@ namespace DalvoNix.Std.Barcode
                 case '8':
                 case '9':
                     AppendRange(source, ref target, 0, 6);
-                    Append(target, StringDecoder.oz(-1363302708));
+                    Append(target, EncryptedStrings.Decrypt(-1363302708));
                     AppendRange(source, ref target, 6, 1);
                     break;
                 default:
@@ -2091,11 +2091,11 @@ namespace DalvoNix.Std.Barcode
 
             if (upceSystem == 1)
             {
-                Copy(buffer, StringDecoder.oz(-1363302964));
+                Copy(buffer, EncryptedStrings.Decrypt(-1363302964));
             }
             else
             {
-                Copy(buffer, StringDecoder.oz(-1363302972));
+                Copy(buffer, EncryptedStrings.Decrypt(-1363302972));
             }
             Append(buffer, encodeData);
             Copy(digits, buffer);
@@ -2107,13 +2107,13 @@ namespace DalvoNix.Std.Barcode
             digits[y + 1] = '\0';
             humanText = ToText(digits);
             digits[y] = '\0';
-            AddPattern(StringDecoder.oz(-1363301015), StringDecoder.oz(-1363301308), 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301015), EncryptedStrings.Decrypt(-1363301308), 0, 0);
             leftGuardEnd = position;
             parity = new char[100];
-            Copy(parity, BarcodeTables.LateTexts[check]);
+            Copy(parity, StringTables.LateTexts[check]);
             if (upceSystem == 1)
             {
-                Copy(parity, BarcodeTables.FinalTexts[check]);
+                Copy(parity, StringTables.FinalTexts[check]);
             }
             Copy(digits, encodeData);
             for (x = 0; x < TerminatedLength(digits); x++)
@@ -2123,16 +2123,16 @@ namespace DalvoNix.Std.Barcode
                 if (parity[x] == 'E')
                 {
                     index = FindIndex(45, ToText(buffer));
-                    AddPattern(StringDecoder.oz(-1363300995), BarcodeTables.ShortPairsJ[index, 1], 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.ShortPairsJ[index, 1], 0, 0);
                 }
                 else
                 {
                     index = FindIndex(46, ToText(buffer));
-                    AddPattern(StringDecoder.oz(-1363300995), BarcodeTables.ShortPairsK[index, 1], 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.ShortPairsK[index, 1], 0, 0);
                 }
             }
             rightGuardStart = position + narrowWidth;
-            AddPattern(StringDecoder.oz(-1363301234), StringDecoder.oz(-1363301221), 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301234), EncryptedStrings.Decrypt(-1363301221), 0, 0);
             symbolEnd = position;
 
             if (addOnType == 1)
