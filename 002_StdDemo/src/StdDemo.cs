@@ -563,11 +563,18 @@ namespace StdDemo
 
     private void printBarcode_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
     {
+      GraphicsUnit OldPageUnit = e.Graphics.PageUnit;
+      // Render works in device pixels because RectWidth comes from DpiX, so the page unit is
+      // switched to Pixel for drawing and restored afterwards.
+      e.Graphics.PageUnit = GraphicsUnit.Pixel;
+
       //Gets the raw pattern data for the PDF417 Barcode.
       GetPatternData(e.Graphics);
 
       //Pass this data to the Render function to display the barcode.
       Render(e.Graphics, 100, 150);
+
+      e.Graphics.PageUnit = OldPageUnit;
     }
 
     private void btnSave_Click(object sender, System.EventArgs e)
