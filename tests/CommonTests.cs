@@ -3,7 +3,7 @@ using ZXing.Common;
 using Xunit;
 
 /// <summary>
-/// The library's own ZXing.Common helpers.
+/// The library's own ZXing.Common helpers, and its BigNumber.
 /// </summary>
 public class CommonTests
 {
@@ -45,5 +45,13 @@ public class CommonTests
         Assert.Throws<ArgumentException>(() => bits.readBits(7));
         Assert.Equal(0x13, bits.readBits(6));
         Assert.Equal(0, bits.available());
+    }
+
+    [Fact]
+    public void BigNumberSubtractingAnEqualNegativeGivesZero()
+    {
+        BigNumber difference = new BigNumber(-305L) - new BigNumber(-305L);
+        Assert.Equal(new BigNumber(), difference);
+        Assert.Equal("0", difference.ToString());
     }
 }

@@ -28,16 +28,15 @@ BigNumber
         }
         if (value < 0L)
         {
-            // Negating long.MinValue overflows back to itself, so that one input gives a negative
-            // value, the loop below never runs and length stays 0.
-            value = -value;
             sign = cu.Negative;
         }
         length = 0;
-        // Digits are stored lowest first: 305 becomes 5, 0, 3 with length 3.
-        while (value > 0L)
+        // Digits are stored lowest first: 305 becomes 5, 0, 3 with length 3. A negative value is
+        // not negated, since long.MinValue has no positive counterpart: each remainder is
+        // negative, so its magnitude is stored.
+        while (value != 0L)
         {
-            digits.nb(length, value % 10L);
+            digits.nb(length, Math.Abs(value % 10L));
             value /= 10L;
             length++;
         }
@@ -296,7 +295,8 @@ BigNumber
         flag = (left.sign == cu.Negative && right.sign == cu.Negative);
         if (flag)
         {
-            flag = (left <= right);
+            // Strict, so equal values take the other branch and give a positive zero.
+            flag = (left < right);
             if (flag)
             {
                 result = SubtractMagnitudes(-left, -right);

@@ -324,14 +324,16 @@ namespace DalvoNix.Std.Barcode
         /// <summary>
         /// The add-on starts addOnGap (scaled by unitScale / 2.54) after the main symbol.
         /// Convert.ToInt16 throws if addOnData is not numeric. Exactly two chars are read, so
-        /// addOnData needs at least two.
+        /// addOnData needs at least two. The parity comes from the value mod 4: 0 is odd, odd; 1
+        /// odd, even; 2 even, odd; 3 even, even. Even parity selects table J, odd table K.
         /// </summary>
         void AddOnTwo()
         {
             position = (int)(position + (addOnGap * unitScale / 2.54));
             addOnStart = position;
             int index;
-            int n = System.Convert.ToInt16(addOnData);
+            int n;
+            int value = System.Convert.ToInt16(addOnData);
             AddPattern(EncryptedStrings.Decrypt(-1363301015), EncryptedStrings.Decrypt(-1363301021), 0, 0);
 
             string digit = string.Empty;
@@ -339,7 +341,7 @@ namespace DalvoNix.Std.Barcode
             for (n = 0; n < 2; n++)
             {
                 digit = chars[n].ToString() ?? string.Empty;
-                if (chars[n] == 'E')
+                if ((value % 4 & (2 >> n)) != 0)
                 {
                     index = FindIndex(45, digit);
                     AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.ShortPairsJ[index, 1], 0, 0);
@@ -834,7 +836,7 @@ namespace DalvoNix.Std.Barcode
             }
 
             //optimal switch to code c
-            if (length >= 2 && code128Chars[0] < '0' && code128Chars[0] <= '9' && code128Chars[1] < '0' && code128Chars[1] <= '9')
+            if (length >= 2 && code128Chars[0] >= '0' && code128Chars[0] <= '9' && code128Chars[1] >= '0' && code128Chars[1] <= '9')
             {
                 codeSet = 67;
                 checksum = 105;
@@ -1761,10 +1763,12 @@ namespace DalvoNix.Std.Barcode
         /// <summary>
         /// Formatted UPC keeps 10 digits, builds formattedText from groups of 1, 3, 5 and 1 digits,
         /// and passes a prefix plus the first nine digits to EncodeEan13. That method pads or
-        /// truncates the result to 12 digits and adds the check digit.
+        /// truncates the result to 12 digits and adds the check digit. encodeData is restored at
+        /// the end, so a second call encodes the same digits.
         /// </summary>
         void EncodeFormattedUpc()
         {
+            string original = encodeData;
             if ((autoCheckDigit == true) && (symbology == 15))
             {
                 if (encodeData.Length > 10)
@@ -1789,6 +1793,7 @@ namespace DalvoNix.Std.Barcode
                 encodeData = EncryptedStrings.Decrypt(-1363301318) + encodeData.Substring(0, 9);
             }
             EncodeEan13();
+            encodeData = original;
         }
 
         void EncodeEan13Variant()
