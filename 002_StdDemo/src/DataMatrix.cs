@@ -53,6 +53,7 @@ namespace StdDemo {
             Bitmap Bit = new Bitmap(10, 10);
             Graphics G = Graphics.FromImage(Bit);
             GetPatternData(G);
+            G.Dispose();
             Bit.Dispose();
             // create a img with white background
             SolidBrush myBrush = new SolidBrush(Color.White);
@@ -64,6 +65,8 @@ namespace StdDemo {
             G.FillRectangle(myBrush, myRect);
             myBrush.Dispose();
             Render(G, 25, 25);
+            G.Dispose();
+            System.IO.Directory.CreateDirectory("c:\\temp");
             Bit.Save("c:\\temp\\DM.bmp", System.Drawing.Imaging.ImageFormat.Bmp);
             Bit.Dispose();
         }
@@ -89,7 +92,7 @@ namespace StdDemo {
             // Converts the module size in centimetres to pixels, truncating. For example, 96 dpi
             // and 0.07 cm gives 2.65, so 2 pixels. Modules are square, so the height reuses this
             // width.
-            RectWidth = (int)(g.DpiX * (float)Convert.ToDouble(this.cbxModuleSize.Text) / 2.54);
+            RectWidth = (int)(g.DpiX * (float)Convert.ToDouble(this.cbxModuleSize.Text, System.Globalization.CultureInfo.InvariantCulture) / 2.54);
             RectHeight = RectWidth;
             BarcodeWidth = PatternCols * RectWidth;
             BarcodeHeight = PatternRows * RectWidth;

@@ -91,6 +91,7 @@ namespace StdDemo
       //Get raw pattern data for the Barcode
       GetPatternData(g);
 
+      g.Dispose();
       m_image.Dispose();
 
       //Create a Graphics object for a Bitmap image
@@ -105,9 +106,11 @@ namespace StdDemo
 
       //Pass this data to the Render function to display the barcode.
       Render(g, 25, 25);
+      g.Dispose();
 
       //Save this bitmap image to a file ! You can modify the dimensions
       //of the bitmap to a desired value.
+      System.IO.Directory.CreateDirectory("c:\\temp");
       m_image.Save("c:\\temp\\QRCode.bmp", System.Drawing.Imaging.ImageFormat.Bmp);
       m_image.Dispose();
     }
@@ -556,8 +559,23 @@ namespace StdDemo
       return Data[(RowIndex - 1) * ColsCount + ColIndex - 1];
     }
 
+    /// <summary>
+    /// Save and Print go on only when Convert.ToInt16 can read both the rows and the columns;
+    /// otherwise the user is told so and nothing is saved or printed.
+    /// </summary>
+    private bool RowsAndColumnsValid()
+    {
+      short number;
+      if(short.TryParse(txtRows.Text, out number) && short.TryParse(txtCols.Text, out number))
+        return true;
+      MessageBox.Show("Rows and Columns must be whole numbers.", Text);
+      return false;
+    }
+
     private void btnPrint_Click(object sender, System.EventArgs e)
     {
+      if(!RowsAndColumnsValid())
+        return;
       printBarcode.Print();
     }
 
@@ -579,6 +597,8 @@ namespace StdDemo
 
     private void btnSave_Click(object sender, System.EventArgs e)
     {
+      if(!RowsAndColumnsValid())
+        return;
       //Create a Graphics object for a Bitmap image
       Bitmap m_image = new Bitmap(10, 10);
       Graphics g = Graphics.FromImage(m_image);
@@ -586,6 +606,7 @@ namespace StdDemo
       //Get raw pattern data for the Barcode
       GetPatternData(g);
 
+      g.Dispose();
       m_image.Dispose();
 
       SolidBrush WhiteBrush = new SolidBrush(Color.White);
@@ -599,10 +620,12 @@ namespace StdDemo
 
       //Pass this data to the Render function to display the barcode.
       Render(g, 25, 25);
+      g.Dispose();
 
       //Save this bitmap image to a file ! You can modify the dimensions
       //of the bitmap to a desired value. A higher resolution bitmap image
       //would produce better results.
+      System.IO.Directory.CreateDirectory("c:\\temp");
       m_image.Save("c:\\temp\\PDF417.bmp", System.Drawing.Imaging.ImageFormat.Bmp);
       m_image.Dispose();
     }
@@ -613,8 +636,8 @@ namespace StdDemo
       objPDF417.Data = txtMessage.Text;
       objPDF417.Mode = (DalvoNix.Std.PDF417.enumMode)cbxMode.SelectedIndex;
       objPDF417.ErrorCorrectionLevel = (DalvoNix.Std.PDF417.enumECLevel)cbxECLevel.SelectedIndex;
-      // Convert.ToInt16 throws on non-numeric text or values outside the Int16 range, and nothing
-      // here catches it.
+      // Convert.ToInt16 throws on non-numeric text or values outside the Int16 range: Save and
+      // Print check both first (RowsAndColumnsValid).
       objPDF417.Rows = Convert.ToInt16(txtRows.Text);
       objPDF417.Columns = Convert.ToInt16(txtCols.Text);
       objPDF417.TruncateSymbol = chkTruncateSymbol.Checked;
