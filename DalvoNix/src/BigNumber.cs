@@ -4,31 +4,31 @@ using System.Text;
 sealed partial class
 BigNumber
 {
-    private BigNumber.DigitStore
+    private DigitStore
     digits;
     private int
     length;
-    private cu
+    private Sign
     sign;
 
     /// <summary>
     /// Zero is one stored digit, so length is never 0; comparison and ToString rely on that.
     /// </summary>
-    public BigNumber() { digits = new BigNumber.DigitStore(); length = 1; digits.nb(length, 0L); sign = cu.Positive; }
+    public BigNumber() { digits = new DigitStore(); length = 1; digits[length] = 0L; sign = Sign.Positive; }
 
     public BigNumber(long value)
     {
-        digits = new BigNumber.DigitStore();
-        sign = cu.Positive;
+        digits = new DigitStore();
+        sign = Sign.Positive;
         if (value == 0L)
         {
             length = 1;
-            digits.nb(length, 0L);
+            digits[length] = 0L;
             return;
         }
         if (value < 0L)
         {
-            sign = cu.Negative;
+            sign = Sign.Negative;
         }
         length = 0;
         // Digits are stored lowest first: 305 becomes 5, 0, 3 with length 3. A negative value is
@@ -36,7 +36,7 @@ BigNumber
         // negative, so its magnitude is stored.
         while (value != 0L)
         {
-            digits.nb(length, Math.Abs(value % 10L));
+            digits[length] = Math.Abs(value % 10L);
             value /= 10L;
             length++;
         }
@@ -48,18 +48,18 @@ BigNumber
     /// </summary>
     public BigNumber(BigNumber value)
     {
-        digits = new BigNumber.DigitStore();
+        digits = new DigitStore();
         length = value.length;
         sign = value.sign;
         int index;
         for (index = 0; index < value.length; index++)
-            digits.nb(index, value.digits.nb(index));
+            digits[index] = value.digits[index];
     }
 
     /// <summary>
     /// Sets only the sign; setting it negative on a zero gives a value that is not equal to Zero.
     /// </summary>
-    internal void SetSign(cu value) { sign = value; }
+    internal void SetSign(Sign value) { sign = value; }
 
     private static readonly BigNumber
     Zero = new BigNumber();
@@ -79,7 +79,7 @@ BigNumber
             return false;
         for (int index = 0; index < length; index++)
         {
-            if (digits.nb(index) != other.digits.nb(index))
+            if (digits[index] != other.digits[index])
                 return false;
         }
         return true;
@@ -101,15 +101,14 @@ BigNumber
     {
         int hash = 0;
         for (int index = 0; index < length; index++)
-            hash += (int)digits.nb(index);
-        int result = hash;
-        return result;
+            hash += (int)digits[index];
+        return hash;
     }
 
     public override string ToString()
     {
         StringBuilder stringBuilder;
-        if (sign == cu.Negative)
+        if (sign == Sign.Negative)
         {
             stringBuilder = new StringBuilder(length + 1);
             stringBuilder.Append('-');
@@ -118,23 +117,20 @@ BigNumber
             stringBuilder = new StringBuilder(length);
         // Stored low to high, printed high to low, so digits 5, 0, 3 print as "305".
         for (int index = length - 1; index >= 0; index--)
-            stringBuilder.Append(digits.nb(index));
+            stringBuilder.Append(digits[index]);
         return stringBuilder.ToString();
     }
 
     public static BigNumber Negate(BigNumber value)
     {
         BigNumber result = new BigNumber(value);
-        bool flag;
         // Zero keeps a positive sign, so negating 0 never yields a negative zero.
-        flag = (result != Zero);
-        if (flag)
+        if (result != Zero)
         {
-            flag = (result.sign == cu.Positive);
-            if (flag)
-                result.sign = cu.Negative;
+            if (result.sign == Sign.Positive)
+                result.sign = Sign.Negative;
             else
-                result.sign = cu.Positive;
+                result.sign = Sign.Positive;
         }
         return result;
     }
@@ -146,12 +142,12 @@ BigNumber
     {
         if (left.sign != right.sign)
         {
-            if (left.sign == cu.Negative && right.sign == cu.Positive)
+            if (left.sign == Sign.Negative && right.sign == Sign.Positive)
                 return false;
-            if (left.sign == cu.Positive && right.sign == cu.Negative)
+            if (left.sign == Sign.Positive && right.sign == Sign.Negative)
                 return true;
         }
-        else if (left.sign == cu.Positive)
+        else if (left.sign == Sign.Positive)
         {
             if (left.length > right.length)
                 return true;
@@ -159,9 +155,9 @@ BigNumber
                 return false;
             for (int index = left.length - 1; index >= 0; index--)
             {
-                if (left.digits.nb(index) > right.digits.nb(index))
+                if (left.digits[index] > right.digits[index])
                     return true;
-                if (left.digits.nb(index) < right.digits.nb(index))
+                if (left.digits[index] < right.digits[index])
                     return false;
             }
         }
@@ -175,9 +171,9 @@ BigNumber
                 return false;
             for (int index = left.length - 1; index >= 0; index--)
             {
-                if (left.digits.nb(index) < right.digits.nb(index))
+                if (left.digits[index] < right.digits[index])
                     return true;
-                if (left.digits.nb(index) > right.digits.nb(index))
+                if (left.digits[index] > right.digits[index])
                     return false;
             }
         }
@@ -200,7 +196,7 @@ BigNumber
     public static BigNumber Abs(BigNumber value)
     {
         BigNumber result = new BigNumber(value);
-        result.sign = cu.Positive;
+        result.sign = Sign.Positive;
         return result;
     }
 
@@ -211,59 +207,50 @@ BigNumber
     public static BigNumber Add(BigNumber left, BigNumber right)
     {
         BigNumber result = null;
-        bool flag;
-        flag = (left.sign == cu.Positive && right.sign == cu.Positive);
-        if (flag)
+        if (left.sign == Sign.Positive && right.sign == Sign.Positive)
         {
             // Checked first so AddMagnitudes can walk the longer number's digits.
-            flag = (left >= right);
-            if (flag)
+            if (left >= right)
                 result = AddMagnitudes(left, right);
             else
                 result = AddMagnitudes(right, left);
-            result.sign = cu.Positive;
+            result.sign = Sign.Positive;
         }
-        flag = (left.sign == cu.Negative && right.sign == cu.Negative);
-        if (flag)
+        if (left.sign == Sign.Negative && right.sign == Sign.Negative)
         {
             // For two negatives the smaller value has the larger magnitude, so it goes first once
             // negated.
-            flag = (left <= right);
-            if (flag)
+            if (left <= right)
                 result = AddMagnitudes(-left, -right);
             else
                 result = AddMagnitudes(-right, -left);
-            result.sign = cu.Negative;
+            result.sign = Sign.Negative;
         }
-        flag = (left.sign == cu.Positive && right.sign == cu.Negative);
-        if (flag)
+        if (left.sign == Sign.Positive && right.sign == Sign.Negative)
         {
             // Equal magnitudes take this branch and give a positive zero.
-            flag = (left >= -right);
-            if (flag)
+            if (left >= -right)
             {
                 result = SubtractMagnitudes(left, -right);
-                result.sign = cu.Positive;
+                result.sign = Sign.Positive;
             }
             else
             {
                 result = SubtractMagnitudes(-right, left);
-                result.sign = cu.Negative;
+                result.sign = Sign.Negative;
             }
         }
-        flag = (left.sign == cu.Negative && right.sign == cu.Positive);
-        if (flag)
+        if (left.sign == Sign.Negative && right.sign == Sign.Positive)
         {
-            flag = (-left <= right);
-            if (flag)
+            if (-left <= right)
             {
                 result = SubtractMagnitudes(right, -left);
-                result.sign = cu.Positive;
+                result.sign = Sign.Positive;
             }
             else
             {
                 result = SubtractMagnitudes(-left, right);
-                result.sign = cu.Negative;
+                result.sign = Sign.Negative;
             }
         }
         return result;
@@ -276,57 +263,48 @@ BigNumber
     public static BigNumber Subtract(BigNumber left, BigNumber right)
     {
         BigNumber result = null;
-        bool flag;
-        flag = (left.sign == cu.Positive && right.sign == cu.Positive);
-        if (flag)
+        if (left.sign == Sign.Positive && right.sign == Sign.Positive)
         {
-            flag = (left >= right);
-            if (flag)
+            if (left >= right)
             {
                 result = SubtractMagnitudes(left, right);
-                result.sign = cu.Positive;
+                result.sign = Sign.Positive;
             }
             else
             {
                 result = SubtractMagnitudes(right, left);
-                result.sign = cu.Negative;
+                result.sign = Sign.Negative;
             }
         }
-        flag = (left.sign == cu.Negative && right.sign == cu.Negative);
-        if (flag)
+        if (left.sign == Sign.Negative && right.sign == Sign.Negative)
         {
             // Strict, so equal values take the other branch and give a positive zero.
-            flag = (left < right);
-            if (flag)
+            if (left < right)
             {
                 result = SubtractMagnitudes(-left, -right);
-                result.sign = cu.Negative;
+                result.sign = Sign.Negative;
             }
             else
             {
                 result = SubtractMagnitudes(-right, -left);
-                result.sign = cu.Positive;
+                result.sign = Sign.Positive;
             }
         }
-        flag = (left.sign == cu.Positive && right.sign == cu.Negative);
-        if (flag)
+        if (left.sign == Sign.Positive && right.sign == Sign.Negative)
         {
-            flag = (left >= -right);
-            if (flag)
+            if (left >= -right)
                 result = AddMagnitudes(left, -right);
             else
                 result = AddMagnitudes(-right, left);
-            result.sign = cu.Positive;
+            result.sign = Sign.Positive;
         }
-        flag = (left.sign == cu.Negative && right.sign == cu.Positive);
-        if (flag)
+        if (left.sign == Sign.Negative && right.sign == Sign.Positive)
         {
-            flag = (-left >= right);
-            if (flag)
+            if (-left >= right)
                 result = AddMagnitudes(-left, right);
             else
                 result = AddMagnitudes(right, -left);
-            result.sign = cu.Negative;
+            result.sign = Sign.Negative;
         }
         return result;
     }
@@ -338,12 +316,10 @@ BigNumber
             return Zero;
         // Works on magnitudes and sets the sign afterwards: positive when both signs agree.
         BigNumber result = MultiplyMagnitudes(Abs(left), Abs(right));
-        bool flag;
-        flag = (left.sign == right.sign);
-        if (flag)
-            result.sign = cu.Positive;
+        if (left.sign == right.sign)
+            result.sign = Sign.Positive;
         else
-            result.sign = cu.Negative;
+            result.sign = Sign.Negative;
         return result;
     }
 
@@ -406,24 +382,22 @@ BigNumber
         int index;
         for (index = 0; index < smaller.length; index++)
         {
-            long sum = result.digits.nb(index) + smaller.digits.nb(index) + carry;
-            result.digits.nb(index, sum % 10L);
+            long sum = result.digits[index] + smaller.digits[index] + carry;
+            result.digits[index] = sum % 10L;
             carry = sum / 10L;
         }
         index = smaller.length;
         // Once the carry is 0 the remaining digits are already correct in the copy.
         while (index < larger.length && carry > 0L)
         {
-            long sum = result.digits.nb(index) + carry;
-            result.digits.nb(index, sum % 10L);
+            long sum = result.digits[index] + carry;
+            result.digits[index] = sum % 10L;
             carry = sum / 10L;
             index++;
         }
-        bool flag;
-        flag = (carry > 0L);
-        if (flag)
+        if (carry > 0L)
         {
-            result.digits.nb(result.length, carry % 10L);
+            result.digits[result.length] = carry % 10L;
             result.length++;
             carry /= 10L;
         }
@@ -441,7 +415,7 @@ BigNumber
         int index;
         for (index = 0; index < smaller.length; index++)
         {
-            long difference = result.digits.nb(index) - smaller.digits.nb(index) - borrow;
+            long difference = result.digits[index] - smaller.digits[index] - borrow;
             if (difference < 0L)
             {
                 borrow = 1L;
@@ -449,11 +423,11 @@ BigNumber
             }
             else
                 borrow = 0L;
-            result.digits.nb(index, difference);
+            result.digits[index] = difference;
         }
         for (index = smaller.length; index < larger.length && borrow > 0L; index++)
         {
-            long difference = result.digits.nb(index) - borrow;
+            long difference = result.digits[index] - borrow;
             if (difference < 0L)
             {
                 borrow = 1L;
@@ -461,12 +435,12 @@ BigNumber
             }
             else
                 borrow = 0L;
-            result.digits.nb(index, difference);
+            result.digits[index] = difference;
         }
         // Trims leading zero digits, keeping at least one, so 100 - 99 gives length 1, digit 1.
         while (result.length - 1 > 0 & trimming)
         {
-            if (result.digits.nb(result.length - 1) == 0L)
+            if (result.digits[result.length - 1] == 0L)
                 result.length--;
             else
                 trimming = false;
@@ -486,18 +460,16 @@ BigNumber
         int j;
         // Clears one slot past length, since a final carry may write there.
         for (j = 0; j < result.length + 1; j++)
-            result.digits.nb(j, 0L);
+            result.digits[j] = 0L;
         for (j = 0; j < left.length; j++)
         {
-            if (left.digits.nb(j) != 0L)
+            if (left.digits[j] != 0L)
             {
                 for (int k = 0; k < right.length; k++)
                 {
-                    if (right.digits.nb(k) != 0L)
+                    if (right.digits[k] != 0L)
                     {
-                        BigNumber.DigitStore store = result.digits;
-                        int position = j + k;
-                        store.nb(position, store.nb(position) + left.digits.nb(j) * right.digits.nb(k));
+                        result.digits[j + k] += left.digits[j] * right.digits[k];
                     }
                 }
             }
@@ -505,57 +477,56 @@ BigNumber
         // A position can hold a sum of many digit products, so carries here can exceed 9.
         for (j = 0; j < result.length; j++)
         {
-            long sum = result.digits.nb(j) + carry;
-            result.digits.nb(j, sum % 10L);
+            long sum = result.digits[j] + carry;
+            result.digits[j] = sum % 10L;
             carry = sum / 10L;
         }
-        bool flag;
-        flag = (carry > 0L);
-        if (flag)
+        if (carry > 0L)
         {
-            result.digits.nb(result.length, carry % 10L);
+            result.digits[result.length] = carry % 10L;
             result.length++;
             carry /= 10L;
         }
         return result;
     }
 
-    [System.Reflection.DefaultMember("Item")] sealed partial class
+    sealed partial class
     DigitStore
     {
         private readonly long[][]
-        na;
+        chunks;
 
         public
-        DigitStore() { na = new long[200][]; }
+        DigitStore() { chunks = new long[200][]; }
 
         private const int
         ChunkSize = 100;
 
         /// <summary>
-        /// Reads the digit at index; a digit never written reads as 0.
+        /// The digit at index; a digit never written reads as 0.
         /// </summary>
         public long
-        nb(int index)
+        this[int index]
         {
-            long[] chunk = na[index / ChunkSize];
-            if (chunk == null)
-                return 0L;
-            return chunk[index % ChunkSize];
-        }
-
-        public void
-        nb(int index, long value)
-        {
-            if (na[index / ChunkSize] == null)
-                na[index / ChunkSize] = new long[ChunkSize];
-            na[index / ChunkSize][index % ChunkSize] = value;
+            get
+            {
+                long[] chunk = chunks[index / ChunkSize];
+                if (chunk == null)
+                    return 0L;
+                return chunk[index % ChunkSize];
+            }
+            set
+            {
+                if (chunks[index / ChunkSize] == null)
+                    chunks[index / ChunkSize] = new long[ChunkSize];
+                chunks[index / ChunkSize][index % ChunkSize] = value;
+            }
         }
     }
 }
 
 enum
-cu
+Sign
 {
     Positive,
     Negative
