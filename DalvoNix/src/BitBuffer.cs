@@ -25,8 +25,7 @@ BitBuffer
         {
             // Writes count bits of value from high to low; bits above count are ignored.
             int mask = (int)Math.Pow(2, bit);
-            bool flag = (value & mask) == 0;
-            if (flag)
+            if ((value & mask) == 0)
                 bits += EncryptedStrings.Decrypt(-1363302972);
             else
                 bits += EncryptedStrings.Decrypt(-1363302964);
@@ -36,11 +35,9 @@ BitBuffer
     public int
     Length()
     {
-        bool flag = bits == null;
-        if (flag)
+        if (bits == null)
         {
-            int result = 0;
-            return result;
+            return 0;
         }
         return bits.Length;
     }
@@ -48,55 +45,47 @@ BitBuffer
     public int
     TakeLeadingBits(int count)
     {
-        bool flag = bits == null;
-        if (flag)
+        if (bits == null)
         {
             // A null buffer gives 1 here but 0 from TakeTrailingBits.
-            int result = 1;
-            return result;
+            return 1;
         }
-        flag = (count < bits.Length);
-        if (flag)
+        if (count < bits.Length)
         {
             chunk = bits.Substring(0, count);
             bits = bits.Substring(count, bits.Length - count);
         }
         else
         {
-            chunk = (string)bits.Clone();
+            chunk = bits;
             bits = string.Empty;
             // When bits run short the chunk is padded at the end with the string from
             // EncryptedStrings.Decrypt(-1363302964), the same one AppendBits writes for a set bit.
             while (chunk.Length < count)
                 chunk += EncryptedStrings.Decrypt(-1363302964);
         }
-        int result3 = ToInteger();
-        return result3;
+        return ToInteger();
     }
 
     public int
     TakeTrailingBits(int count)
     {
-        bool flag = bits == null;
-        if (flag)
+        if (bits == null)
         {
-            int result = 0;
-            return result;
+            return 0;
         }
-        flag = (count < bits.Length);
-        if (flag)
+        if (count < bits.Length)
         {
             chunk = bits.Substring(bits.Length - count, count);
             bits = bits.Substring(0, bits.Length - count);
         }
         else
         {
-            chunk = (string)bits.Clone();
+            chunk = bits;
             // No padding here: a short buffer gives a shorter chunk.
             bits = string.Empty;
         }
-        int result2 = ToInteger();
-        return result2;
+        return ToInteger();
     }
 
     public int
@@ -106,9 +95,8 @@ BitBuffer
         int value = 0;
         int index;
         for (index = 0; index < chunk.Length; index++)
-            value = 2 * value + (int)array[index] - 48;
-        int result = value;
-        return result;
+            value = 2 * value + array[index] - 48;
+        return value;
     }
 
     public void

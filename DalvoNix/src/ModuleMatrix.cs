@@ -64,8 +64,7 @@ ModuleMatrix
         // over what came before.
         DrawConcentricRings();
         DrawFinderSeparators();
-        bool flag = !compact;
-        if (flag)
+        if (!compact)
             DrawAlignmentGrid();
     }
 
@@ -95,8 +94,7 @@ ModuleMatrix
     public int
     GetModule(int row, int col)
     {
-        int result = modules[row + Math.Abs(minRow), col + Math.Abs(minCol)];
-        return result;
+        return modules[row + Math.Abs(minRow), col + Math.Abs(minCol)];
     }
 
     public void
@@ -104,8 +102,7 @@ ModuleMatrix
     {
         // Square radius of the rings: 6 normally, 4 when compact.
         int size = 6;
-        bool flag = compact;
-        if (flag)
+        if (compact)
             size = 4;
         int j;
         for (j = -1 * size; j <= size; j++)
@@ -116,11 +113,9 @@ ModuleMatrix
                 // Chebyshev distance from the centre; even distances give 1 and odd give 0, so the
                 // centre module is 1.
                 int distance = Math.Abs(j);
-                flag = (Math.Abs(k) > distance);
-                if (flag)
+                if (Math.Abs(k) > distance)
                     distance = Math.Abs(k);
-                flag = ((distance + 1) % 2 == 0);
-                if (flag)
+                if ((distance + 1) % 2 == 0)
                     SetModule(j, k, 0);
                 else
                     SetModule(j, k, 1);
@@ -132,8 +127,7 @@ ModuleMatrix
     DrawFinderSeparators()
     {
         int half = 6;
-        bool flag = compact;
-        if (flag)
+        if (compact)
             half = 4;
         // Fixed modules just outside the ring corners; their positions set how the symbol is
         // oriented. (half+1, half+1) is written twice, both times 0.
@@ -162,11 +156,9 @@ ModuleMatrix
             {
                 // Lines lie on every 16th row and column, values 2 and 3 alternating by parity of
                 // row + column; the placement code below skips them.
-                bool flag = (j % 16 == 0 || k % 16 == 0);
-                if (flag)
+                if (j % 16 == 0 || k % 16 == 0)
                 {
-                    flag = ((j + k + 1) % 2 == 0);
-                    if (flag)
+                    if ((j + k + 1) % 2 == 0)
                         SetModule(j, k, 2);
                     else
                         SetModule(j, k, 3);
