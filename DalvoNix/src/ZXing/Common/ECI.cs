@@ -7,22 +7,22 @@ namespace ZXing.Common
 	/// </summary>
 	public abstract class ECI
 	{
-		private int value_Renamed;
+		private int value;
 
 	    internal ECI(int i)
 		{
-			this.value_Renamed = i;
+			this.value = i;
 		}
 
         public virtual int Value
         {
 			get
 			{
-				return value_Renamed;
+				return value;
 			}
 		}
 				
-		/// <param name="value_Renamed">ECI value
+		/// <param name="value">ECI value
 		/// </param>
 		/// <returns> {@code ECI} representing ECI of given value, or null if it is legal but
 		/// unsupported
@@ -30,18 +30,18 @@ namespace ZXing.Common
 		/// <exception cref="">ArgumentException if ECI value is invalid
 		/// </exception>
 				
-		public static ECI getECIByValue(int value_Renamed)
+		public static ECI getECIByValue(int value)
 		{
 			// Out-of-range values throw, unlike legal but unsupported values, which return null.
-			if (value_Renamed < 0 || value_Renamed > 999999)
+			if (value < 0 || value > 999999)
 			{
-				throw new System.ArgumentException(EncryptedStrings.Decrypt(-1363309813) + value_Renamed);
+				throw new System.ArgumentException(EncryptedStrings.Decrypt(-1363309813) + value);
 			}
 			// Only 0..899 is looked up, so 900..999999 always returns null.
-			if (value_Renamed < 900)
+			if (value < 900)
 			{
 				// Character set ECIs use 000000 - 000899
-				return CharacterSetECI.getCharacterSetECIByValue(value_Renamed);
+				return CharacterSetECI.getCharacterSetECIByValue(value);
 			}
 			// Unimplemented ECI, return null
 			return null;
