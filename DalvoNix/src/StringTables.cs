@@ -8,12 +8,12 @@ internal sealed class StringTables
 {
 	/// <summary>
 	/// Twenty rows of two columns, read as [row, 0] and [row, 1]. The first-column values of the
-	/// first ten rows are used, in this same order, as the first column of every ShortPairs table
-	/// and of the first ten rows of AlternatePairs, IndexedPairs and OffsetPairs. Reordering or
+	/// first ten rows are used, in this same order, as the first column of every ten-row table and
+	/// of the first ten rows of Code11Patterns, Code39Patterns and Code93Patterns. Reordering or
 	/// replacing these ten rows without changing those tables breaks the row-for-row match between
 	/// them.
 	/// </summary>
-	public static readonly string[,] PrimaryPairs = new string[,]
+	public static readonly string[,] CodabarPatterns = new string[,]
 	{
 		{
 			EncryptedStrings.Decrypt(-1363302972),
@@ -98,12 +98,12 @@ internal sealed class StringTables
 	};
 
 	/// <summary>
-	/// Eleven rows whose first column repeats the first eleven keys of PrimaryPairs in the same
-	/// order; only the second column differs. A lookup made with a key from PrimaryPairs rows 11 to
-	/// 19 finds no row here. Rows 1 to 8 hold the same second-column values as ShortPairsG rows 1
-	/// to 8, so an edit to one table does not carry over to the other.
+	/// Eleven rows whose first column repeats the first eleven keys of CodabarPatterns in the same
+	/// order; only the second column differs. A lookup made with a key from CodabarPatterns rows 11
+	/// to 19 finds no row here. Rows 1 to 8 hold the same second-column values as TwoOfFivePatterns
+	/// rows 1 to 8, so an edit to one table does not carry over to the other.
 	/// </summary>
-	public static readonly string[,] AlternatePairs = new string[,]
+	public static readonly string[,] Code11Patterns = new string[,]
 	{
 		{
 			EncryptedStrings.Decrypt(-1363302972),
@@ -153,11 +153,11 @@ internal sealed class StringTables
 
 	/// <summary>
 	/// Flat list of 103 entries with no key column, so callers can only reach an entry by its
-	/// position. Inserting or removing an entry shifts every later position. PrimaryTexts,
+	/// position. Inserting or removing an entry shifts every later position. Code128Patterns,
 	/// SecondaryTexts and TertiaryTexts all have 103 entries; keep those lengths in step if the
 	/// lists are read side by side at the same index.
 	/// </summary>
-	public static readonly string[] PrimaryTexts = new string[]
+	public static readonly string[] Code128Patterns = new string[]
 	{
 		EncryptedStrings.Decrypt(-1363302068),
 		EncryptedStrings.Decrypt(-1363302055),
@@ -265,9 +265,9 @@ internal sealed class StringTables
 	};
 
 	/// <summary>
-	/// 103 entries. Unlike PrimaryTexts, many of these reuse the Decrypt argument of a key from
-	/// PrimaryPairs or IndexedPairs, so they hold those same key values. Their order here does not
-	/// follow the row order of those tables.
+	/// 103 entries. Unlike Code128Patterns, many of these reuse the Decrypt argument of a key from
+	/// CodabarPatterns or Code39Patterns, so they hold those same key values. Their order here does
+	/// not follow the row order of those tables.
 	/// </summary>
 	public static readonly string[] SecondaryTexts = new string[]
 	{
@@ -377,7 +377,7 @@ internal sealed class StringTables
 	};
 
 	/// <summary>
-	/// 103 entries, the same count as PrimaryTexts and SecondaryTexts. It is reached only by
+	/// 103 entries, the same count as Code128Patterns and SecondaryTexts. It is reached only by
 	/// position, so the order of its entries must be kept.
 	/// </summary>
 	public static readonly string[] TertiaryTexts = new string[]
@@ -488,11 +488,11 @@ internal sealed class StringTables
 	};
 
 	/// <summary>
-	/// 44 rows of key and value. The first ten keys match PrimaryPairs rows 0 to 9. Later keys come
+	/// 44 rows of key and value. The first ten keys match CodabarPatterns rows 0 to 9. Later keys come
 	/// from SecondaryTexts values. A lookup that stops at the first matching key depends on each
 	/// key appearing only once in this table.
 	/// </summary>
-	public static readonly string[,] IndexedPairs = new string[,]
+	public static readonly string[,] Code39Patterns = new string[,]
 	{
 		{
 			EncryptedStrings.Decrypt(-1363302972),
@@ -674,10 +674,10 @@ internal sealed class StringTables
 
 	/// <summary>
 	/// 128 entries, addressed only by position. A run of entries from index 48 holds the ten
-	/// leading PrimaryPairs keys in their original order, and later runs repeat the IndexedPairs
+	/// leading CodabarPatterns keys in their original order, and later runs repeat the Code39Patterns
 	/// keys. Code that computes an index into this list depends on where those runs sit.
 	/// </summary>
-	public static readonly string[] ExtendedTexts = new string[]
+	public static readonly string[] Code39ExtendedSequences = new string[]
 	{
 		EncryptedStrings.Decrypt(-1363297149),
 		EncryptedStrings.Decrypt(-1363297124),
@@ -810,11 +810,11 @@ internal sealed class StringTables
 	};
 
 	/// <summary>
-	/// 47 rows. The rows run close to IndexedPairs, but not one-to-one: the key from IndexedPairs
+	/// 47 rows. The rows run close to Code39Patterns, but not one-to-one: the key from Code39Patterns
 	/// row 39 is not here, and four keys at the end appear in no other table. Code must not assume
-	/// that IndexedPairs and OffsetPairs share row numbers past row 38.
+	/// that Code39Patterns and Code93Patterns share row numbers past row 38.
 	/// </summary>
-	public static readonly string[,] OffsetPairs = new string[,]
+	public static readonly string[,] Code93Patterns = new string[,]
 	{
 		{
 			EncryptedStrings.Decrypt(-1363302972),
@@ -1007,10 +1007,10 @@ internal sealed class StringTables
 	};
 
 	/// <summary>
-	/// Ten entries, matching the ten-row length of the ShortPairs tables. The index range for these
+	/// Ten entries, matching the ten-row length of the EAN and UPC tables. The index range for these
 	/// tables is 0 to 9.
 	/// </summary>
-	public static readonly string[] ShortTexts = new string[]
+	public static readonly string[] Ean13Parity = new string[]
 	{
 		EncryptedStrings.Decrypt(-1363311045),
 		EncryptedStrings.Decrypt(-1363311049),
@@ -1025,11 +1025,12 @@ internal sealed class StringTables
 	};
 
 	/// <summary>
-	/// Ten rows keyed by the first ten PrimaryPairs keys. ShortPairsC, ShortPairsH, ShortPairsI and
-	/// ShortPairsK are built from the same Decrypt arguments in the same order. They are still
-	/// separate arrays, so an element changed at run time in one is not seen in the others.
+	/// Ten rows keyed by the first ten CodabarPatterns keys. EanSetCPatterns, UpcALeftPatterns,
+	/// UpcARightPatterns and OddParityPatterns are built from the same Decrypt arguments in the same
+	/// order. They are still separate arrays, so an element changed at run time in one is not seen in
+	/// the others.
 	/// </summary>
-	public static readonly string[,] ShortPairsA = new string[,]
+	public static readonly string[,] EanSetAPatterns = new string[,]
 	{
 		{
 			EncryptedStrings.Decrypt(-1363302972),
@@ -1074,10 +1075,10 @@ internal sealed class StringTables
 	};
 
 	/// <summary>
-	/// Ten rows with the same keys as ShortPairsA but different values. ShortPairsJ is built from
-	/// the same arguments in the same order.
+	/// Ten rows with the same keys as EanSetAPatterns but different values. EvenParityPatterns is
+	/// built from the same arguments in the same order.
 	/// </summary>
-	public static readonly string[,] ShortPairsB = new string[,]
+	public static readonly string[,] EanSetBPatterns = new string[,]
 	{
 		{
 			EncryptedStrings.Decrypt(-1363302972),
@@ -1122,9 +1123,9 @@ internal sealed class StringTables
 	};
 
 	/// <summary>
-	/// Same contents as ShortPairsA, stored as a separate array instance.
+	/// Same contents as EanSetAPatterns, stored as a separate array instance.
 	/// </summary>
-	public static readonly string[,] ShortPairsC = new string[,]
+	public static readonly string[,] EanSetCPatterns = new string[,]
 	{
 		{
 			EncryptedStrings.Decrypt(-1363302972),
@@ -1171,7 +1172,7 @@ internal sealed class StringTables
 	/// <summary>
 	/// Ten rows with the shared ten keys. The values here appear in no other table.
 	/// </summary>
-	public static readonly string[,] ShortPairsD = new string[,]
+	public static readonly string[,] MsiPatterns = new string[,]
 	{
 		{
 			EncryptedStrings.Decrypt(-1363302972),
@@ -1310,10 +1311,10 @@ internal sealed class StringTables
 	};
 
 	/// <summary>
-	/// Rows 1 to 8 reuse the AlternatePairs values for the same keys. Only rows 0 and 9 carry
+	/// Rows 1 to 8 reuse the Code11Patterns values for the same keys. Only rows 0 and 9 carry
 	/// values of their own.
 	/// </summary>
-	public static readonly string[,] ShortPairsG = new string[,]
+	public static readonly string[,] TwoOfFivePatterns = new string[,]
 	{
 		{
 			EncryptedStrings.Decrypt(-1363302972),
@@ -1358,10 +1359,10 @@ internal sealed class StringTables
 	};
 
 	/// <summary>
-	/// Ten entries reached by position, the same length as ShortTexts. These entries are not shared
+	/// Ten entries reached by position, the same length as Ean13Parity. These entries are not shared
 	/// with any other table.
 	/// </summary>
-	public static readonly string[] MiscTexts = new string[]
+	public static readonly string[] AddOnFiveParity = new string[]
 	{
 		EncryptedStrings.Decrypt(-1363311555),
 		EncryptedStrings.Decrypt(-1363311415),
@@ -1376,9 +1377,9 @@ internal sealed class StringTables
 	};
 
 	/// <summary>
-	/// Same contents as ShortPairsA, stored as a separate array instance.
+	/// Same contents as EanSetAPatterns, stored as a separate array instance.
 	/// </summary>
-	public static readonly string[,] ShortPairsH = new string[,]
+	public static readonly string[,] UpcALeftPatterns = new string[,]
 	{
 		{
 			EncryptedStrings.Decrypt(-1363302972),
@@ -1423,9 +1424,9 @@ internal sealed class StringTables
 	};
 
 	/// <summary>
-	/// Same contents as ShortPairsA, stored as a separate array instance.
+	/// Same contents as EanSetAPatterns, stored as a separate array instance.
 	/// </summary>
-	public static readonly string[,] ShortPairsI = new string[,]
+	public static readonly string[,] UpcARightPatterns = new string[,]
 	{
 		{
 			EncryptedStrings.Decrypt(-1363302972),
@@ -1470,9 +1471,9 @@ internal sealed class StringTables
 	};
 
 	/// <summary>
-	/// Same contents as ShortPairsB, stored as a separate array instance.
+	/// Same contents as EanSetBPatterns, stored as a separate array instance.
 	/// </summary>
-	public static readonly string[,] ShortPairsJ = new string[,]
+	public static readonly string[,] EvenParityPatterns = new string[,]
 	{
 		{
 			EncryptedStrings.Decrypt(-1363302972),
@@ -1517,9 +1518,9 @@ internal sealed class StringTables
 	};
 
 	/// <summary>
-	/// Same contents as ShortPairsA, stored as a separate array instance.
+	/// Same contents as EanSetAPatterns, stored as a separate array instance.
 	/// </summary>
-	public static readonly string[,] ShortPairsK = new string[,]
+	public static readonly string[,] OddParityPatterns = new string[,]
 	{
 		{
 			EncryptedStrings.Decrypt(-1363302972),
@@ -1566,7 +1567,7 @@ internal sealed class StringTables
 	/// <summary>
 	/// Ten entries, addressed only by position, so the range is 0 to 9.
 	/// </summary>
-	public static readonly string[] LateTexts = new string[]
+	public static readonly string[] UpcESystem0Parity = new string[]
 	{
 		EncryptedStrings.Decrypt(-1363311451),
 		EncryptedStrings.Decrypt(-1363311438),
@@ -1585,7 +1586,7 @@ internal sealed class StringTables
 	/// reference, so any code in the assembly can overwrite an element, and that change is seen by
 	/// every other caller.
 	/// </summary>
-	public static readonly string[] FinalTexts = new string[]
+	public static readonly string[] UpcESystem1Parity = new string[]
 	{
 		EncryptedStrings.Decrypt(-1363311833),
 		EncryptedStrings.Decrypt(-1363311820),

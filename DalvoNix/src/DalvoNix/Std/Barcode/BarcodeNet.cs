@@ -325,7 +325,7 @@ namespace DalvoNix.Std.Barcode
         /// The add-on starts addOnGap (scaled by unitScale / 2.54) after the main symbol.
         /// Convert.ToInt16 throws if addOnData is not numeric. Exactly two chars are read, so
         /// addOnData needs at least two. The parity comes from the value mod 4: 0 is odd, odd; 1
-        /// odd, even; 2 even, odd; 3 even, even. Even parity selects table J, odd table K.
+        /// odd, even; 2 even, odd; 3 even, even.
         /// </summary>
         void AddOnTwo()
         {
@@ -344,12 +344,12 @@ namespace DalvoNix.Std.Barcode
                 if ((value % 4 & (2 >> n)) != 0)
                 {
                     index = FindIndex(45, digit);
-                    AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.ShortPairsJ[index, 1], 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.EvenParityPatterns[index, 1], 0, 0);
                 }
                 else
                 {
                     index = FindIndex(46, digit);
-                    AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.ShortPairsK[index, 1], 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.OddParityPatterns[index, 1], 0, 0);
                 }
 
                 if (n < 1)
@@ -361,8 +361,9 @@ namespace DalvoNix.Std.Barcode
 
         /// <summary>
         /// The 5-digit add-on parity comes from weights 3 and 9 applied from the right. Example
-        /// "52495": (5+4+5)*3 + (9+2)*9 = 141, so row 1 is used. Each parity char 'E' selects table
-        /// J and any other char selects table K. A separator follows every digit except the last.
+        /// "52495": (5+4+5)*3 + (9+2)*9 = 141, so row 1 is used. Each parity char 'E' selects the even
+        /// parity patterns and any other char the odd. A separator follows every digit except the
+        /// last.
         /// </summary>
         void AddOnFive()
         {
@@ -384,7 +385,7 @@ namespace DalvoNix.Std.Barcode
                 odd = !odd;
             }
             n = (oddSum * 3 + evenSum * 9) % 10;
-            string parity = StringTables.MiscTexts[n];
+            string parity = StringTables.AddOnFiveParity[n];
             position = (int)(position + (addOnGap * unitScale / 2.54));
             addOnStart = position;
             AddPattern(EncryptedStrings.Decrypt(-1363301015), EncryptedStrings.Decrypt(-1363301021), 0, 0);
@@ -395,12 +396,12 @@ namespace DalvoNix.Std.Barcode
                 if (parityChars[i] == 'E')
                 {
                     n = FindIndex(45, digit);
-                    AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.ShortPairsJ[n, 1], 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.EvenParityPatterns[n, 1], 0, 0);
                 }
                 else
                 {
                     n = FindIndex(46, digit);
-                    AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.ShortPairsK[n, 1], 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.OddParityPatterns[n, 1], 0, 0);
                 }
                 if (i < 4)
                     //if add more digits;
@@ -417,7 +418,7 @@ namespace DalvoNix.Std.Barcode
                 case 0:
                     for (o = 0; o < 20; o++)
                     {
-                        if (key.CompareTo(StringTables.PrimaryPairs[o, 0]) == 0)
+                        if (key.CompareTo(StringTables.CodabarPatterns[o, 0]) == 0)
                         {
                             return o;
                         }
@@ -426,7 +427,7 @@ namespace DalvoNix.Std.Barcode
                 case 1:
                     for (o = 0; o < 11; o++)
                     {
-                        if (key.CompareTo(StringTables.AlternatePairs[o, 0]) == 0)
+                        if (key.CompareTo(StringTables.Code11Patterns[o, 0]) == 0)
                         {
                             return o;
                         }
@@ -435,7 +436,7 @@ namespace DalvoNix.Std.Barcode
                 case 6:
                     for (o = 0; o < 44; o++)
                     {
-                        if (key.CompareTo(StringTables.IndexedPairs[o, 0]) == 0)
+                        if (key.CompareTo(StringTables.Code39Patterns[o, 0]) == 0)
                         {
                             return o;
                         }
@@ -444,7 +445,7 @@ namespace DalvoNix.Std.Barcode
                 case 8:
                     for (o = 0; o < 48; o++)
                     {
-                        if (key.CompareTo(StringTables.OffsetPairs[o, 0]) == 0)
+                        if (key.CompareTo(StringTables.Code93Patterns[o, 0]) == 0)
                         {
                             return o;
                         }
@@ -453,7 +454,7 @@ namespace DalvoNix.Std.Barcode
                 case 40:
                     for (o = 0; o < 10; o++)
                     {
-                        if (key.CompareTo(StringTables.ShortPairsA[o, 0]) == 0)
+                        if (key.CompareTo(StringTables.EanSetAPatterns[o, 0]) == 0)
                         {
                             return o;
                         }
@@ -462,7 +463,7 @@ namespace DalvoNix.Std.Barcode
                 case 41:
                     for (o = 0; o < 10; o++)
                     {
-                        if (key.CompareTo(StringTables.ShortPairsB[o, 0]) == 0)
+                        if (key.CompareTo(StringTables.EanSetBPatterns[o, 0]) == 0)
                         {
                             return o;
                         }
@@ -471,7 +472,7 @@ namespace DalvoNix.Std.Barcode
                 case 42:
                     for (o = 0; o < 10; o++)
                     {
-                        if (key.CompareTo(StringTables.ShortPairsC[o, 0]) == 0)
+                        if (key.CompareTo(StringTables.EanSetCPatterns[o, 0]) == 0)
                         {
                             return o;
                         }
@@ -480,7 +481,7 @@ namespace DalvoNix.Std.Barcode
                 case 17:
                     for (o = 0; o < 10; o++)
                     {
-                        if (key.CompareTo(StringTables.ShortPairsD[o, 0]) == 0)
+                        if (key.CompareTo(StringTables.MsiPatterns[o, 0]) == 0)
                         {
                             return o;
                         }
@@ -489,7 +490,7 @@ namespace DalvoNix.Std.Barcode
                 case 47:
                     for (o = 0; o < 10; o++)
                     {
-                        if (key.CompareTo(StringTables.ShortPairsG[o, 0]) == 0)
+                        if (key.CompareTo(StringTables.TwoOfFivePatterns[o, 0]) == 0)
                         {
                             return o;
                         }
@@ -498,7 +499,7 @@ namespace DalvoNix.Std.Barcode
                 case 43:
                     for (o = 0; o < 10; o++)
                     {
-                        if (key.CompareTo(StringTables.ShortPairsH[o, 0]) == 0)
+                        if (key.CompareTo(StringTables.UpcALeftPatterns[o, 0]) == 0)
                         {
                             return o;
                         }
@@ -507,7 +508,7 @@ namespace DalvoNix.Std.Barcode
                 case 44:
                     for (o = 0; o < 10; o++)
                     {
-                        if (key.CompareTo(StringTables.ShortPairsI[o, 0]) == 0)
+                        if (key.CompareTo(StringTables.UpcARightPatterns[o, 0]) == 0)
                         {
                             return o;
                         }
@@ -516,7 +517,7 @@ namespace DalvoNix.Std.Barcode
                 case 45:
                     for (o = 0; o < 10; o++)
                     {
-                        if (key.CompareTo(StringTables.ShortPairsJ[o, 0]) == 0)
+                        if (key.CompareTo(StringTables.EvenParityPatterns[o, 0]) == 0)
                         {
                             return o;
                         }
@@ -525,7 +526,7 @@ namespace DalvoNix.Std.Barcode
                 case 46:
                     for (o = 0; o < 10; o++)
                     {
-                        if (key.CompareTo(StringTables.ShortPairsK[o, 0]) == 0)
+                        if (key.CompareTo(StringTables.OddParityPatterns[o, 0]) == 0)
                         {
                             return o;
                         }
@@ -601,7 +602,7 @@ namespace DalvoNix.Std.Barcode
             int sum = 0;
             symbol = startChar.ToString() ?? string.Empty;
             int index = FindIndex(0, symbol);
-            symbol = StringTables.PrimaryPairs[index, 1] + EncryptedStrings.Decrypt(-1363301094);
+            symbol = StringTables.CodabarPatterns[index, 1] + EncryptedStrings.Decrypt(-1363301094);
             AddPattern(EncryptedStrings.Decrypt(-1363301102), symbol, 0, 0);
             position += characterGap;
             sum = index;
@@ -622,7 +623,7 @@ namespace DalvoNix.Std.Barcode
             {
                 symbol = chars[k].ToString() ?? string.Empty;
                 index = FindIndex(0, symbol);
-                symbol = StringTables.PrimaryPairs[index, 1] + EncryptedStrings.Decrypt(-1363301094);
+                symbol = StringTables.CodabarPatterns[index, 1] + EncryptedStrings.Decrypt(-1363301094);
                 AddPattern(EncryptedStrings.Decrypt(-1363301102), symbol, 0, 0);
                 position += characterGap;
             }
@@ -636,15 +637,15 @@ namespace DalvoNix.Std.Barcode
                 }
                 if (autoCheckDigit == false && appendCheckToText == true)
                 {
-                    string checkText = StringTables.PrimaryPairs[check, 0];
+                    string checkText = StringTables.CodabarPatterns[check, 0];
                     encodeData = encodeData + checkText.Substring(0, 1);
                 }
-                symbol = StringTables.PrimaryPairs[check, 1] + EncryptedStrings.Decrypt(-1363301094);
+                symbol = StringTables.CodabarPatterns[check, 1] + EncryptedStrings.Decrypt(-1363301094);
                 AddPattern(EncryptedStrings.Decrypt(-1363301102), symbol, 0, 0);
             }
             symbol = stopChar.ToString() ?? string.Empty;
             index = FindIndex(0, symbol);
-            AddPattern(EncryptedStrings.Decrypt(-1363301087), StringTables.PrimaryPairs[index, 1], 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301087), StringTables.CodabarPatterns[index, 1], 0, 0);
         }
 
         /// <summary>
@@ -679,17 +680,17 @@ namespace DalvoNix.Std.Barcode
                 var value = FindIndex(1, digit);
                 if (x >= 0)
                 {
-                    bars = StringTables.AlternatePairs[value, 1] + EncryptedStrings.Decrypt(-1363301094);
+                    bars = StringTables.Code11Patterns[value, 1] + EncryptedStrings.Decrypt(-1363301094);
                     AddPattern(EncryptedStrings.Decrypt(-1363301057), bars, 0, 0);
                 }
             }
             if (checkDigit)
             {
-                digit = StringTables.AlternatePairs[check, 1] + EncryptedStrings.Decrypt(-1363301094);
+                digit = StringTables.Code11Patterns[check, 1] + EncryptedStrings.Decrypt(-1363301094);
                 AddPattern(EncryptedStrings.Decrypt(-1363301057), digit, 0, 0);
                 if (autoCheckDigit == false && appendCheckToText == true)
                 {
-                    humanText = encodeData + StringTables.AlternatePairs[check, 0];
+                    humanText = encodeData + StringTables.Code11Patterns[check, 0];
                 }
             }
             AddPattern(EncryptedStrings.Decrypt(-1363301057), EncryptedStrings.Decrypt(-1363300916), 0, 0);
@@ -793,14 +794,14 @@ namespace DalvoNix.Std.Barcode
             int p = 0;
             for (p = 0; p <= length - 1; p++)
             {
-                AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[values[p]], 0, 0);
+                AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.Code128Patterns[values[p]], 0, 0);
                 checksum += (weight * values[p]);
                 weight++;
             }
             // The check symbol is the weighted sum mod 103. The start value carries weight 1 and
             // the data symbols weights 1, 2, 3 and so on.
             var check = checksum % 103;
-            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[check], 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.Code128Patterns[check], 0, 0);
             AddPattern(EncryptedStrings.Decrypt(-1363301087), EncryptedStrings.Decrypt(-1363300880), 0, 0);
         }
 
@@ -870,7 +871,7 @@ namespace DalvoNix.Std.Barcode
                         value = (code128Chars[i] - '0') * 10 + (code128Chars[i + 1] - '0');
                         if (value >= 0)
                         {
-                            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[value], 0, 0);
+                            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.Code128Patterns[value], 0, 0);
                             done = true;
                             checksum = checksum + value * count;
                             count++;
@@ -892,9 +893,9 @@ namespace DalvoNix.Std.Barcode
                             value = (codeSet == 65 ? 101 : 100);
                             checksum = checksum + value * count;
                             count++;
-                            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[value], 0, 0);
+                            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.Code128Patterns[value], 0, 0);
                             value = (code128Chars[i] - '0' + 16);
-                            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[value], 0, 0);
+                            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.Code128Patterns[value], 0, 0);
                             checksum = checksum + value * count;
                             count++;
                             done = true;
@@ -911,7 +912,7 @@ namespace DalvoNix.Std.Barcode
                         {
 
                             //Switch to Start A
-                            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[101], 0, 0);
+                            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.Code128Patterns[101], 0, 0);
                             checksum = checksum + 101 * count;
                             count++;
                         }
@@ -919,7 +920,7 @@ namespace DalvoNix.Std.Barcode
                         {
 
                             //Start B
-                            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[100], 0, 0);
+                            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.Code128Patterns[100], 0, 0);
                             checksum = checksum + 100 * count;
                             count++;
                         }
@@ -929,7 +930,7 @@ namespace DalvoNix.Std.Barcode
                 {
                     if (codeSet != 67)
                     {
-                        AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[99], 0, 0);
+                        AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.Code128Patterns[99], 0, 0);
                         checksum = checksum + 99 * count;
                         count++;
                     }
@@ -958,7 +959,7 @@ namespace DalvoNix.Std.Barcode
                             codeSet = 66;
                         }
                         //Shift B
-                        AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[value], 0, 0);
+                        AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.Code128Patterns[value], 0, 0);
                         checksum = checksum + value * count;
                         count++;
                     }
@@ -978,7 +979,7 @@ namespace DalvoNix.Std.Barcode
                         }
 
                         //Shift A
-                        AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[value], 0, 0);
+                        AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.Code128Patterns[value], 0, 0);
                         checksum = checksum + value * count;
                         count++;
                     }
@@ -988,7 +989,7 @@ namespace DalvoNix.Std.Barcode
                     value = Code128Value(code128Chars[i], (char)codeSet);
                     if (value >= 0)
                     {
-                        AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[value], 0, 0);
+                        AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.Code128Patterns[value], 0, 0);
                         checksum = checksum + value * count;
                         count++;
                     }
@@ -996,7 +997,7 @@ namespace DalvoNix.Std.Barcode
             }
             //check code
             var check = checksum % 103;
-            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[check], 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.Code128Patterns[check], 0, 0);
             //stop pattern
             AddPattern(EncryptedStrings.Decrypt(-1363301087), EncryptedStrings.Decrypt(-1363300880), 0, 0);
         }
@@ -1033,7 +1034,7 @@ namespace DalvoNix.Std.Barcode
                 }
             }
             index = FindIndex(6, EncryptedStrings.Decrypt(-1363300978));
-            AddPattern(EncryptedStrings.Decrypt(-1363300986), StringTables.IndexedPairs[index, 1], 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363300986), StringTables.Code39Patterns[index, 1], 0, 0);
             pattern[patternLength++] = '0';
             position += narrowWidth;
             char[] dataChars = encodeData.ToCharArray();
@@ -1045,7 +1046,7 @@ namespace DalvoNix.Std.Barcode
                 if (index > -1)
                 {
                     sum = sum + index;
-                    AddPattern(EncryptedStrings.Decrypt(-1363300986), StringTables.IndexedPairs[index, 1], 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363300986), StringTables.Code39Patterns[index, 1], 0, 0);
                     pattern[patternLength++] = '0';
                     position += narrowWidth;
                 }
@@ -1061,17 +1062,17 @@ namespace DalvoNix.Std.Barcode
                 // The Code 39 check is the sum of table indices mod 43. Example: indices 1, 2 and
                 // 3 give 6.
                 index = sum % 43;
-                AddPattern(EncryptedStrings.Decrypt(-1363300986), StringTables.IndexedPairs[index, 1], 0, 0);
+                AddPattern(EncryptedStrings.Decrypt(-1363300986), StringTables.Code39Patterns[index, 1], 0, 0);
                 pattern[patternLength++] = '0';
                 position += narrowWidth;
                 if (autoCheckDigit == false && appendCheckToText == true && symbology == 7)
                 {
-                    humanText += StringTables.IndexedPairs[index, 0];
+                    humanText += StringTables.Code39Patterns[index, 0];
                 }
             }
 
             index = FindIndex(6, EncryptedStrings.Decrypt(-1363300978));
-            AddPattern(EncryptedStrings.Decrypt(-1363300986), StringTables.IndexedPairs[index, 1], 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363300986), StringTables.Code39Patterns[index, 1], 0, 0);
         }
 
         /// <summary>
@@ -1085,7 +1086,7 @@ namespace DalvoNix.Std.Barcode
             int sum = 0;
 
             index = FindIndex(6, EncryptedStrings.Decrypt(-1363300978));
-            AddPattern(EncryptedStrings.Decrypt(-1363300986), StringTables.IndexedPairs[index, 1], 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363300986), StringTables.Code39Patterns[index, 1], 0, 0);
             pattern[patternLength++] = '0';
             position += narrowWidth;
 
@@ -1096,7 +1097,7 @@ namespace DalvoNix.Std.Barcode
                 c = chars[x];
                 if (c < 128)
                 {
-                    string sequence = StringTables.ExtendedTexts[c];
+                    string sequence = StringTables.Code39ExtendedSequences[c];
                     char[] sequenceChars = sequence.ToCharArray();
                     for (y = 0; y < sequence.Length; y++)
                     {
@@ -1105,7 +1106,7 @@ namespace DalvoNix.Std.Barcode
                         if (index > -1)
                         {
                             sum = sum + index;
-                            AddPattern(EncryptedStrings.Decrypt(-1363300986), StringTables.IndexedPairs[index, 1], 0, 0);
+                            AddPattern(EncryptedStrings.Decrypt(-1363300986), StringTables.Code39Patterns[index, 1], 0, 0);
                             pattern[patternLength++] = '0';
                             position += narrowWidth;
                         }
@@ -1138,17 +1139,17 @@ namespace DalvoNix.Std.Barcode
             if (checkDigit == true)
             {
                 index = sum % 43;
-                AddPattern(EncryptedStrings.Decrypt(-1363300986), StringTables.IndexedPairs[index, 1], 0, 0);
+                AddPattern(EncryptedStrings.Decrypt(-1363300986), StringTables.Code39Patterns[index, 1], 0, 0);
                 pattern[patternLength++] = '0';
                 position += narrowWidth;
                 if (autoCheckDigit == false && appendCheckToText == true)
                 {
-                    humanText = humanText + StringTables.IndexedPairs[index, 0];
+                    humanText = humanText + StringTables.Code39Patterns[index, 0];
                 }
             }
 
             index = FindIndex(6, EncryptedStrings.Decrypt(-1363300978));
-            AddPattern(EncryptedStrings.Decrypt(-1363300986), StringTables.IndexedPairs[index, 1], 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363300986), StringTables.Code39Patterns[index, 1], 0, 0);
         }
 
         /// <summary>
@@ -1171,7 +1172,7 @@ namespace DalvoNix.Std.Barcode
                 var index = FindIndex(8, symbol);
                 if (index > -1)
                 {
-                    AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.OffsetPairs[index, 1], 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.Code93Patterns[index, 1], 0, 0);
                 }
             }
             sum = 0;
@@ -1202,13 +1203,13 @@ namespace DalvoNix.Std.Barcode
                 }
             }
             checkK = sum % 47;
-            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.OffsetPairs[checkC, 1], 0, 0);
-            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.OffsetPairs[checkK, 1], 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.Code93Patterns[checkC, 1], 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.Code93Patterns[checkK, 1], 0, 0);
             if (appendCheckToText == true)
             {
                 humanText = encodeData;
-                humanText = humanText + StringTables.OffsetPairs[checkC, 0];
-                humanText = humanText + StringTables.OffsetPairs[checkK, 0];
+                humanText = humanText + StringTables.Code93Patterns[checkC, 0];
+                humanText = humanText + StringTables.Code93Patterns[checkK, 0];
             }
             else
             {
@@ -1292,7 +1293,7 @@ namespace DalvoNix.Std.Barcode
                 if (fnc1[i] == 1)
                 {
                     value = 102;
-                    AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[102], 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.Code128Patterns[102], 0, 0);
                     checksum = checksum + value * count;
                     count++;
                 }
@@ -1309,7 +1310,7 @@ namespace DalvoNix.Std.Barcode
                         value = (code128Chars[i] - '0') * 10 + (code128Chars[i + 1] - '0');
                         if (value >= 0)
                         {
-                            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[value], 0, 0);
+                            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.Code128Patterns[value], 0, 0);
                             done = true;
                             checksum = checksum + value * count;
                             count++;
@@ -1328,9 +1329,9 @@ namespace DalvoNix.Std.Barcode
                             value = (codeSet == 65 ? 101 : 100);
                             checksum = checksum + value * count;
                             count++;
-                            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[value], 0, 0);
+                            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.Code128Patterns[value], 0, 0);
                             value = (code128Chars[i] - '0' + 16);
-                            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[value], 0, 0);
+                            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.Code128Patterns[value], 0, 0);
                             checksum = checksum + value * count;
                             count++;
                             done = true;
@@ -1346,14 +1347,14 @@ namespace DalvoNix.Std.Barcode
                         if (codeSet == 65)
                         {
                             //Switch to Start A
-                            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[101], 0, 0);
+                            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.Code128Patterns[101], 0, 0);
                             checksum = checksum + 101 * count;
                             count++;
                         }
                         else if (codeSet == 66)
                         {
                             //Start B
-                            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[100], 0, 0);
+                            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.Code128Patterns[100], 0, 0);
                             checksum = checksum + 100 * count;
                             count++;
                         }
@@ -1363,7 +1364,7 @@ namespace DalvoNix.Std.Barcode
                 {
                     if (codeSet != 67)
                     {
-                        AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[99], 0, 0);
+                        AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.Code128Patterns[99], 0, 0);
                         checksum = checksum + 99 * count;
                         count++;
                     }
@@ -1386,7 +1387,7 @@ namespace DalvoNix.Std.Barcode
                             codeSet = 66;
                         }
                         //Shift B
-                        AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[value], 0, 0);
+                        AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.Code128Patterns[value], 0, 0);
                         checksum = checksum + value * count;
                         count++;
                     }
@@ -1403,14 +1404,14 @@ namespace DalvoNix.Std.Barcode
                         }
 
                         //Shift A
-                        AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[value], 0, 0);
+                        AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.Code128Patterns[value], 0, 0);
                         checksum = checksum + value * count;
                         count++;
                     }
                     value = Code128Value(code128Chars[i], (char)codeSet);
                     if (value >= 0)
                     {
-                        AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[value], 0, 0);
+                        AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.Code128Patterns[value], 0, 0);
                         checksum = checksum + value * count;
                         count++;
                     }
@@ -1420,7 +1421,7 @@ namespace DalvoNix.Std.Barcode
 
             //check code
             var check = checksum % 103;
-            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.PrimaryTexts[check], 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363301057), StringTables.Code128Patterns[check], 0, 0);
 
             // stop pattern
             AddPattern(EncryptedStrings.Decrypt(-1363301087), EncryptedStrings.Decrypt(-1363300880), 0, 0);
@@ -1544,10 +1545,10 @@ namespace DalvoNix.Std.Barcode
             var chars = encodeData.ToCharArray();
             // The first digit is not drawn as bars. It picks the parity row that decides set A or
             // B for digits 2..6. Digit 1 is always set A, and digits 7..12 always use set C.
-            string parity = StringTables.ShortTexts[chars[0] - '0'];
+            string parity = StringTables.Ean13Parity[chars[0] - '0'];
             digit = chars[1].ToString() ?? string.Empty;
             index = FindIndex(40, digit);
-            AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.ShortPairsA[index, 1], 0, 0);
+            AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.EanSetAPatterns[index, 1], 0, 0);
             for (n = 2; n <= 12; n++)
             {
                 digit = chars[n].ToString() ?? string.Empty;
@@ -1556,18 +1557,18 @@ namespace DalvoNix.Std.Barcode
                     if (parity[n - 2] == 'B')
                     {
                         index = FindIndex(41, digit);
-                        AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.ShortPairsB[index, 1], 0, 0);
+                        AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.EanSetBPatterns[index, 1], 0, 0);
                     }
                     else
                     {
                         index = FindIndex(40, digit);
-                        AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.ShortPairsA[index, 1], 0, 0);
+                        AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.EanSetAPatterns[index, 1], 0, 0);
                     }
                 }
                 else
                 {
                     index = FindIndex(42, digit);
-                    AddPattern(EncryptedStrings.Decrypt(-1363301282), StringTables.ShortPairsC[index, 1], 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363301282), StringTables.EanSetCPatterns[index, 1], 0, 0);
                 }
                 // The center guard sits after the sixth drawn digit. Its start and end are kept
                 // one narrow module inside the guard bars so a renderer can extend them.
@@ -1630,12 +1631,12 @@ namespace DalvoNix.Std.Barcode
                 if (i <= 3)
                 {
                     n = FindIndex(40, digit);
-                    AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.ShortPairsA[n, 1], 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.EanSetAPatterns[n, 1], 0, 0);
                 }
                 else
                 {
                     n = FindIndex(42, digit);
-                    AddPattern(EncryptedStrings.Decrypt(-1363301282), StringTables.ShortPairsC[n, 1], 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363301282), StringTables.EanSetCPatterns[n, 1], 0, 0);
                 }
                 if (i == 3)
                 {
@@ -1735,11 +1736,11 @@ namespace DalvoNix.Std.Barcode
                 var spaceDigit = FindIndex(47, digit);
                 for (k = 0; k < 5; k++)
                 {
-                    var barWidths = StringTables.ShortPairsG[barDigit, 1].ToCharArray();
+                    var barWidths = StringTables.TwoOfFivePatterns[barDigit, 1].ToCharArray();
                     buffer[0] = barWidths[k];
                     digit = new string(buffer);
                     AddPattern(EncryptedStrings.Decrypt(-1363301364), digit, 0, 0);
-                    var spaceWidths = StringTables.ShortPairsG[spaceDigit, 1].ToCharArray();
+                    var spaceWidths = StringTables.TwoOfFivePatterns[spaceDigit, 1].ToCharArray();
                     buffer[0] = spaceWidths[k];
                     digit = new string(buffer);
                     AddPattern(EncryptedStrings.Decrypt(-1363301372), digit, 0, 0);
@@ -1819,7 +1820,7 @@ namespace DalvoNix.Std.Barcode
             {
                 digit = chars[i].ToString() ?? string.Empty;
                 index = FindIndex(47, digit);
-                widths = StringTables.ShortPairsG[index, 1];
+                widths = StringTables.TwoOfFivePatterns[index, 1];
                 widths += EncryptedStrings.Decrypt(-1363301094);
                 AddPattern(EncryptedStrings.Decrypt(-1363301057), widths, 0, 0);
             }
@@ -1869,7 +1870,7 @@ namespace DalvoNix.Std.Barcode
             for (y = 0; y < dataLength; y++)
             {
                 digitValue = chars[y] - '0';
-                AddPattern(EncryptedStrings.Decrypt(-1363301102), StringTables.ShortPairsD[digitValue, 1], 0, 0);
+                AddPattern(EncryptedStrings.Decrypt(-1363301102), StringTables.MsiPatterns[digitValue, 1], 0, 0);
             }
             sum = sum % 10;
             if (sum != 0)
@@ -1879,10 +1880,10 @@ namespace DalvoNix.Std.Barcode
             humanText = encodeData;
             if (checkDigit == true)
             {
-                AddPattern(EncryptedStrings.Decrypt(-1363301087), StringTables.ShortPairsD[sum, 1], 0, 0);
+                AddPattern(EncryptedStrings.Decrypt(-1363301087), StringTables.MsiPatterns[sum, 1], 0, 0);
                 if (autoCheckDigit == false && appendCheckToText == true)
                 {
-                    humanText = humanText + StringTables.ShortPairsD[sum, 0];
+                    humanText = humanText + StringTables.MsiPatterns[sum, 0];
                 }
             }
             AddPattern(EncryptedStrings.Decrypt(-1363301157), EncryptedStrings.Decrypt(-1363301263), 0, 0);
@@ -1916,12 +1917,12 @@ namespace DalvoNix.Std.Barcode
                 if (x <= 5)
                 {
                     index = FindIndex(43, digit);
-                    AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.ShortPairsH[index, 1], 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.UpcALeftPatterns[index, 1], 0, 0);
                 }
                 else
                 {
                     index = FindIndex(44, digit);
-                    AddPattern(EncryptedStrings.Decrypt(-1363301282), StringTables.ShortPairsI[index, 1], 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363301282), StringTables.UpcARightPatterns[index, 1], 0, 0);
                 }
                 if (x == 5)
                 {
@@ -2080,7 +2081,7 @@ namespace DalvoNix.Std.Barcode
         /// UPC-E. The six digits are prefixed with the number-system digit (upceSystem 1 or 0) and
         /// expanded to UPC-A form, and the check digit is computed on that form. humanText holds
         /// the prefix, the digits and the check. The check digit also picks the parity row, which
-        /// comes from the FinalTexts table for system 1. encodeData is restored from original at
+        /// comes from UpcESystem0Parity or UpcESystem1Parity. encodeData is restored from original at
         /// the end, because the buffers are reused along the way.
         /// </summary>
         void EncodeUpcE()
@@ -2115,10 +2116,10 @@ namespace DalvoNix.Std.Barcode
             AddPattern(EncryptedStrings.Decrypt(-1363301015), EncryptedStrings.Decrypt(-1363301308), 0, 0);
             leftGuardEnd = position;
             parity = new char[100];
-            Copy(parity, StringTables.LateTexts[check]);
+            Copy(parity, StringTables.UpcESystem0Parity[check]);
             if (upceSystem == 1)
             {
-                Copy(parity, StringTables.FinalTexts[check]);
+                Copy(parity, StringTables.UpcESystem1Parity[check]);
             }
             Copy(digits, encodeData);
             for (x = 0; x < TerminatedLength(digits); x++)
@@ -2128,12 +2129,12 @@ namespace DalvoNix.Std.Barcode
                 if (parity[x] == 'E')
                 {
                     index = FindIndex(45, ToText(buffer));
-                    AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.ShortPairsJ[index, 1], 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.EvenParityPatterns[index, 1], 0, 0);
                 }
                 else
                 {
                     index = FindIndex(46, ToText(buffer));
-                    AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.ShortPairsK[index, 1], 0, 0);
+                    AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.OddParityPatterns[index, 1], 0, 0);
                 }
             }
             rightGuardStart = position + narrowWidth;
