@@ -26,7 +26,7 @@ namespace DalvoNix.Std.Barcode
         /// Holds 2000 modules. AddModules stops writing at index 1900, which leaves headroom for
         /// the direct writes of gap modules.
         /// </summary>
-        char[] pattern = new char[8000/4];
+        char[] pattern = new char[2000];
 
         int wideToNarrowRatio = 2;
 
@@ -58,7 +58,7 @@ namespace DalvoNix.Std.Barcode
             // must line up with consecutive letters.
             set
             {
-                startChar = (char)(short)((int)value + 'A');
+                startChar = (char)((int)value + 'A');
             }
         }
 
@@ -74,7 +74,7 @@ namespace DalvoNix.Std.Barcode
             }
             set
             {
-                stopChar = (char)(short)((int)value + 'A');
+                stopChar = (char)((int)value + 'A');
             }
         }
 
@@ -113,11 +113,11 @@ namespace DalvoNix.Std.Barcode
         {
             get
             {
-                return (enumSymbologyType)(int)symbology;
+                return (enumSymbologyType)symbology;
             }
             set
             {
-                symbology = (short)(int)value;
+                symbology = (short)value;
             }
         }
 
@@ -139,11 +139,11 @@ namespace DalvoNix.Std.Barcode
         {
             get
             {
-                return (enumUPCESystem)(int)upceSystem;
+                return (enumUPCESystem)upceSystem;
             }
             set
             {
-                upceSystem = (short)(int)value;
+                upceSystem = (short)value;
             }
         }
 
@@ -153,7 +153,7 @@ namespace DalvoNix.Std.Barcode
 
         short addOnType;
 
-        int symbology = 2;
+        int symbology = (int)enumSymbologyType.Code_11;
 
         short upceSystem;
         [DefaultValue("2.0")]
@@ -167,7 +167,7 @@ namespace DalvoNix.Std.Barcode
             // Ratios below 2 are ignored so that wide elements stay wider than narrow ones.
             set
             {
-                if ((int)value < 2)
+                if (value < 2)
                     return;
                 wideToNarrowRatio = value;
                 wideWidth = value;
@@ -189,8 +189,8 @@ namespace DalvoNix.Std.Barcode
 
         /// <summary>
         /// Resets the buffer length and module widths before dispatching on symbology. A symbology
-        /// value with no case, such as 13, leaves the pattern empty. Cases 4, 5 and 6 share one
-        /// encoder, which branches on symbology itself.
+        /// with no case, such as Industrial_2_of_5_Barcode, leaves the pattern empty. The three
+        /// fixed Code 128 sets share one encoder, which branches on symbology itself.
         /// </summary>
         void BuildPattern()
         {
@@ -198,67 +198,67 @@ namespace DalvoNix.Std.Barcode
             narrowWidth = 1;
             wideWidth = wideToNarrowRatio;
             symbolEnd = 0;
-            switch (symbology)
+            switch ((enumSymbologyType)symbology)
             {
 
-                case 1:
+                case enumSymbologyType.Codabar:
                     EncodeCodabar();
                     break;
-                case 2:
+                case enumSymbologyType.Code_11:
                     EncodeCode11();
                     break;
-                case 3:
+                case enumSymbologyType.Code_128:
                     EncodeCode128Auto();
                     break;
-                case 4:
+                case enumSymbologyType.Code_128_Set_A:
                     EncodeCode128Set();
                     break;
-                case 5:
+                case enumSymbologyType.Code_128_Set_B:
                     EncodeCode128Set();
                     break;
-                case 6:
+                case enumSymbologyType.Code_128_Set_C:
                     EncodeCode128Set();
                     break;
-                case 7:
+                case enumSymbologyType.Code_39:
                     EncodeCode39();
                     break;
-                case 8:
+                case enumSymbologyType.Code_39_Extended:
                     EncodeCode39Extended();
                     break;
-                case 9:
+                case enumSymbologyType.Code_93:
                     EncodeCode93();
                     break;
-                case 10:
+                case enumSymbologyType.EAN128_UCC_GS1_128:
                     EncodeUccEan128();
                     break;
-                case 11:
+                case enumSymbologyType.EAN_13:
                     EncodeEan13();
                     break;
-                case 12:
+                case enumSymbologyType.EAN_8:
                     EncodeEan8();
                     break;
-                case 14:
+                case enumSymbologyType.Interleaved_2_of_5_Barcode:
                     EncodeInterleaved2of5();
                     break;
-                case 15:
-                    EncodeFormattedUpc();
+                case enumSymbologyType.ISBN:
+                    EncodeIsbn();
                     break;
-                case 16:
-                    EncodeEan13Variant();
+                case enumSymbologyType.JAN_13:
+                    EncodeJan13();
                     break;
-                case 17:
-                    EncodeEan8Variant();
+                case enumSymbologyType.JAN_8:
+                    EncodeJan8();
                     break;
-                case 18:
-                    EncodeTwoOfFive();
+                case enumSymbologyType.Matrix_2_of_5_Barcode:
+                    EncodeMatrix2of5();
                     break;
-                case 19:
+                case enumSymbologyType.MSI_Plessey:
                     EncodeMsi();
                     break;
-                case 20:
+                case enumSymbologyType.UPC_A:
                     EncodeUpcA();
                     break;
-                case 21:
+                case enumSymbologyType.UPC_E:
                     EncodeUpcE();
                     break;
                 default:
@@ -340,7 +340,7 @@ namespace DalvoNix.Std.Barcode
             var chars = addOnData.ToCharArray();
             for (n = 0; n < 2; n++)
             {
-                digit = chars[n].ToString() ?? string.Empty;
+                digit = chars[n].ToString();
                 if ((value % 4 & (2 >> n)) != 0)
                 {
                     index = FindIndex(45, digit);
@@ -376,7 +376,7 @@ namespace DalvoNix.Std.Barcode
             var chars = addOnData.ToCharArray();
             for (x = addOnData.Length - 1; x >= 0; x--)
             {
-                digit = chars[x].ToString() ?? string.Empty;
+                digit = chars[x].ToString();
                 var value = System.Convert.ToInt16(digit);
                 if (odd)
                     oddSum = oddSum + value;
@@ -392,7 +392,7 @@ namespace DalvoNix.Std.Barcode
             var parityChars = parity.ToCharArray();
             for (i = 0; i < 5; i++)
             {
-                digit = chars[i].ToString() ?? string.Empty;
+                digit = chars[i].ToString();
                 if (parityChars[i] == 'E')
                 {
                     n = FindIndex(45, digit);
@@ -600,13 +600,13 @@ namespace DalvoNix.Std.Barcode
         {
             string symbol;
             int sum = 0;
-            symbol = startChar.ToString() ?? string.Empty;
+            symbol = startChar.ToString();
             int index = FindIndex(0, symbol);
             symbol = StringTables.CodabarPatterns[index, 1] + EncryptedStrings.Decrypt(-1363301094);
             AddPattern(EncryptedStrings.Decrypt(-1363301102), symbol, 0, 0);
             position += characterGap;
             sum = index;
-            symbol = stopChar.ToString() ?? string.Empty;
+            symbol = stopChar.ToString();
             sum += FindIndex(0, symbol);
             dataLength = encodeData.Length;
 
@@ -615,13 +615,13 @@ namespace DalvoNix.Std.Barcode
             var chars = encodeData.ToCharArray();
             for (y = dataLength - 1; y >= 0; y--)
             {
-                symbol = chars[y].ToString() ?? string.Empty;
+                symbol = chars[y].ToString();
                 sum += FindIndex(0, symbol);
             }
 
             for (k = 0; k < dataLength; k++)
             {
-                symbol = chars[k].ToString() ?? string.Empty;
+                symbol = chars[k].ToString();
                 index = FindIndex(0, symbol);
                 symbol = StringTables.CodabarPatterns[index, 1] + EncryptedStrings.Decrypt(-1363301094);
                 AddPattern(EncryptedStrings.Decrypt(-1363301102), symbol, 0, 0);
@@ -643,7 +643,7 @@ namespace DalvoNix.Std.Barcode
                 symbol = StringTables.CodabarPatterns[check, 1] + EncryptedStrings.Decrypt(-1363301094);
                 AddPattern(EncryptedStrings.Decrypt(-1363301102), symbol, 0, 0);
             }
-            symbol = stopChar.ToString() ?? string.Empty;
+            symbol = stopChar.ToString();
             index = FindIndex(0, symbol);
             AddPattern(EncryptedStrings.Decrypt(-1363301087), StringTables.CodabarPatterns[index, 1], 0, 0);
         }
@@ -665,7 +665,7 @@ namespace DalvoNix.Std.Barcode
             var chars = encodeData.ToCharArray();
             for (y = dataLength - 1; y >= 0; y--)
             {
-                digit = chars[y].ToString() ?? string.Empty;
+                digit = chars[y].ToString();
                 sum += FindIndex(1, digit) * weight;
                 weight++;
                 if (weight == 11)
@@ -676,7 +676,7 @@ namespace DalvoNix.Std.Barcode
             var check = sum % 11;
             for (x = 0; x < dataLength; x++)
             {
-                digit = chars[x].ToString() ?? string.Empty;
+                digit = chars[x].ToString();
                 var value = FindIndex(1, digit);
                 if (x >= 0)
                 {
@@ -697,7 +697,7 @@ namespace DalvoNix.Std.Barcode
         }
 
         /// <summary>
-        /// Encodes one fixed Code 128 set: A for symbology 4, B for 5, C for 6. If any char does
+        /// Encodes one fixed Code 128 set: Code_128_Set_A, _B or _C. If any char does
         /// not fit the chosen set, the whole symbol is handed to EncodeCode128Auto. values holds
         /// 500 entries, which limits the input length.
         /// </summary>
@@ -710,7 +710,7 @@ namespace DalvoNix.Std.Barcode
             int length = encodeData.Length;
             int checksum = 0;
             chars = encodeData.ToCharArray();
-            if (symbology == 4)
+            if (SymbologyType == enumSymbologyType.Code_128_Set_A)
             {
                 for (o = 0; o <= length - 1; o++)
                 {
@@ -731,7 +731,7 @@ namespace DalvoNix.Std.Barcode
                 AddPattern(EncryptedStrings.Decrypt(-1363301057), EncryptedStrings.Decrypt(-1363300903), 0, 0);
                 checksum = 103;
             }
-            else if (symbology == 5)
+            else if (SymbologyType == enumSymbologyType.Code_128_Set_B)
             {
                 for (y = 0; y <= length - 1; y++)
                 {
@@ -748,7 +748,7 @@ namespace DalvoNix.Std.Barcode
                 AddPattern(EncryptedStrings.Decrypt(-1363301057), EncryptedStrings.Decrypt(-1363300906), 0, 0);
                 checksum = 104;
             }
-            else if (symbology == 6)
+            else if (SymbologyType == enumSymbologyType.Code_128_Set_C)
             {
                 // Set C packs digit pairs. A trailing odd digit is sent as code 100 (switch to B)
                 // followed by its B value, so length becomes the symbol count, not the char count.
@@ -1003,7 +1003,7 @@ namespace DalvoNix.Std.Barcode
         }
 
         /// <summary>
-        /// Code 39. For symbology 7, lowercase letters are folded to uppercase first. Each char is
+        /// Code 39. For Code_39, lowercase letters are folded to uppercase first. Each char is
         /// followed by one narrow space as the inter-character gap. Chars missing from the table
         /// are skipped and add nothing to the sum.
         /// </summary>
@@ -1018,7 +1018,7 @@ namespace DalvoNix.Std.Barcode
             string symbol;
             int length = encodeData.Length;
 
-            if (symbology == 7)
+            if (SymbologyType == enumSymbologyType.Code_39)
             {
                 encodeData = string.Empty;
                 for (o = 0; o < length; o++)
@@ -1041,7 +1041,7 @@ namespace DalvoNix.Std.Barcode
 
             for (y = 0; y < encodeData.Length; y++)
             {
-                symbol = dataChars[y].ToString() ?? string.Empty;
+                symbol = dataChars[y].ToString();
                 index = FindIndex(6, symbol);
                 if (index > -1)
                 {
@@ -1052,7 +1052,7 @@ namespace DalvoNix.Std.Barcode
                 }
             }
 
-            if (symbology == 7)
+            if (SymbologyType == enumSymbologyType.Code_39)
             {
                 humanText = encodeData;
             }
@@ -1065,7 +1065,7 @@ namespace DalvoNix.Std.Barcode
                 AddPattern(EncryptedStrings.Decrypt(-1363300986), StringTables.Code39Patterns[index, 1], 0, 0);
                 pattern[patternLength++] = '0';
                 position += narrowWidth;
-                if (autoCheckDigit == false && appendCheckToText == true && symbology == 7)
+                if (autoCheckDigit == false && appendCheckToText == true && SymbologyType == enumSymbologyType.Code_39)
                 {
                     humanText += StringTables.Code39Patterns[index, 0];
                 }
@@ -1101,7 +1101,7 @@ namespace DalvoNix.Std.Barcode
                     char[] sequenceChars = sequence.ToCharArray();
                     for (y = 0; y < sequence.Length; y++)
                     {
-                        var symbol = sequenceChars[y].ToString() ?? string.Empty;
+                        var symbol = sequenceChars[y].ToString();
                         index = FindIndex(6, symbol);
                         if (index > -1)
                         {
@@ -1168,7 +1168,7 @@ namespace DalvoNix.Std.Barcode
             int checkC, checkK;
             for (x = 0; x < encodeData.Length; x++)
             {
-                symbol = chars[x].ToString() ?? string.Empty;
+                symbol = chars[x].ToString();
                 var index = FindIndex(8, symbol);
                 if (index > -1)
                 {
@@ -1179,7 +1179,7 @@ namespace DalvoNix.Std.Barcode
             weight = 1;
             for (y = encodeData.Length - 1; y >= 0; y--)
             {
-                symbol = chars[y].ToString() ?? string.Empty;
+                symbol = chars[y].ToString();
                 sum += FindIndex(8, symbol) * weight;
                 weight++;
                 if (weight == 21)
@@ -1194,7 +1194,7 @@ namespace DalvoNix.Std.Barcode
             sum = checkC;
             for (k = encodeData.Length - 1; k >= 0; k--)
             {
-                symbol = chars[k].ToString() ?? string.Empty;
+                symbol = chars[k].ToString();
                 sum += FindIndex(8, symbol) * weight;
                 weight++;
                 if (weight == 16)
@@ -1249,7 +1249,7 @@ namespace DalvoNix.Std.Barcode
                 fnc1[p] = 0;
             }
             fnc1[0] = 1;
-            if (symbology == 10)
+            if (SymbologyType == enumSymbologyType.EAN128_UCC_GS1_128)
             {
                 humanText = string.Empty;
             }
@@ -1546,12 +1546,12 @@ namespace DalvoNix.Std.Barcode
             // The first digit is not drawn as bars. It picks the parity row that decides set A or
             // B for digits 2..6. Digit 1 is always set A, and digits 7..12 always use set C.
             string parity = StringTables.Ean13Parity[chars[0] - '0'];
-            digit = chars[1].ToString() ?? string.Empty;
+            digit = chars[1].ToString();
             index = FindIndex(40, digit);
             AddPattern(EncryptedStrings.Decrypt(-1363300995), StringTables.EanSetAPatterns[index, 1], 0, 0);
             for (n = 2; n <= 12; n++)
             {
-                digit = chars[n].ToString() ?? string.Empty;
+                digit = chars[n].ToString();
                 if (n <= 6)
                 {
                     if (parity[n - 2] == 'B')
@@ -1627,7 +1627,7 @@ namespace DalvoNix.Std.Barcode
             var chars = encodeData.ToCharArray();
             for (i = 0; i < 8; i++)
             {
-                digit = chars[i].ToString() ?? string.Empty;
+                digit = chars[i].ToString();
                 if (i <= 3)
                 {
                     n = FindIndex(40, digit);
@@ -1694,7 +1694,7 @@ namespace DalvoNix.Std.Barcode
             chars = text.ToCharArray();
             for (index = text.Length - 1; index >= 0; index--)
             {
-                digit = chars[index].ToString() ?? string.Empty;
+                digit = chars[index].ToString();
                 if (odd)
                 {
                     oddSum = oddSum + FindIndex(47, digit);
@@ -1713,7 +1713,7 @@ namespace DalvoNix.Std.Barcode
             {
                 x = 10 - x;
             }
-            digit = ((char)(x + '0')).ToString() ?? string.Empty;
+            digit = ((char)(x + '0')).ToString();
 
             if (checkDigit == true)
             {
@@ -1747,7 +1747,7 @@ namespace DalvoNix.Std.Barcode
                 }
             }
             AddPattern(EncryptedStrings.Decrypt(-1363301015), EncryptedStrings.Decrypt(-1363301348), 0, 0);
-            if (symbology == 14)
+            if (SymbologyType == enumSymbologyType.Interleaved_2_of_5_Barcode)
             {
                 //interleaved 2 of 5
                 if (appendCheckToText)
@@ -1762,15 +1762,15 @@ namespace DalvoNix.Std.Barcode
         }
 
         /// <summary>
-        /// Formatted UPC keeps 10 digits, builds formattedText from groups of 1, 3, 5 and 1 digits,
+        /// ISBN keeps 10 digits, builds formattedText from groups of 1, 3, 5 and 1 digits,
         /// and passes a prefix plus the first nine digits to EncodeEan13. That method pads or
         /// truncates the result to 12 digits and adds the check digit. encodeData is restored at
         /// the end, so a second call encodes the same digits.
         /// </summary>
-        void EncodeFormattedUpc()
+        void EncodeIsbn()
         {
             string original = encodeData;
-            if ((autoCheckDigit == true) && (symbology == 15))
+            if ((autoCheckDigit == true) && (SymbologyType == enumSymbologyType.ISBN))
             {
                 if (encodeData.Length > 10)
                 {
@@ -1797,17 +1797,17 @@ namespace DalvoNix.Std.Barcode
             encodeData = original;
         }
 
-        void EncodeEan13Variant()
+        void EncodeJan13()
         {
             EncodeEan13();
         }
 
-        void EncodeEan8Variant()
+        void EncodeJan8()
         {
             EncodeEan8();
         }
 
-        void EncodeTwoOfFive()
+        void EncodeMatrix2of5()
         {
             AddPattern(EncryptedStrings.Decrypt(-1363301057), EncryptedStrings.Decrypt(-1363301324), 0, 0);
             int i;
@@ -1818,7 +1818,7 @@ namespace DalvoNix.Std.Barcode
             dataLength = encodeData.Length;
             for (i = 0; i < dataLength; i++)
             {
-                digit = chars[i].ToString() ?? string.Empty;
+                digit = chars[i].ToString();
                 index = FindIndex(47, digit);
                 widths = StringTables.TwoOfFivePatterns[index, 1];
                 widths += EncryptedStrings.Decrypt(-1363301094);
@@ -1998,7 +1998,7 @@ namespace DalvoNix.Std.Barcode
             int o;
             n = chars.Length;
             for (o = 0; o < n; o++)
-                if (chars[o] == (char)(0))
+                if (chars[o] == '\0')
                     return o;
             return n;
         }
