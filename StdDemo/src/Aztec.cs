@@ -101,11 +101,10 @@ namespace StdDemo {
             int Rows;
             int Cols;
 
-            Rows = (int)this.PatternRows;
-            Cols = (int)this.PatternCols;
+            Rows = this.PatternRows;
+            Cols = this.PatternCols;
 
-            SolidBrush Bname;
-            Bname = new SolidBrush(Color.Black);
+            SolidBrush blackBrush = new SolidBrush(Color.Black);
 
             int X1 = StartX;
             int Y1 = StartY;
@@ -141,7 +140,7 @@ namespace StdDemo {
                     }
                     else if (objElement == '0' & flag) {
                         Rectangle R1 = new Rectangle(X, Y, count * RectWidth, RectHeight);
-                        g.FillRectangle(Bname, R1);
+                        g.FillRectangle(blackBrush, R1);
                         // Step past the run and the '0' that closed it.
                         X += count * RectWidth;
                         X += RectWidth;
@@ -154,11 +153,11 @@ namespace StdDemo {
                 // A run reaching the last column is never closed by a '0', so it is filled here.
                 if (flag) {
                     Rectangle R1 = new Rectangle(X, Y, count * RectWidth, RectHeight);
-                    g.FillRectangle(Bname, R1);
+                    g.FillRectangle(blackBrush, R1);
                 }
                 Y += RectHeight;
             }
-            Bname.Dispose();
+            blackBrush.Dispose();
         }
         private void Aztec_Load(object sender, EventArgs e) {
             this.cbxModuleSize.SelectedIndex = 2;

@@ -156,7 +156,7 @@ namespace StdDemo
     {
       int New_Rows = PatternRows;
       int New_Cols = PatternCols;
-      SolidBrush redbrush = new SolidBrush(Color.Black);
+      SolidBrush blackBrush = new SolidBrush(Color.Black);
       int X = StartX;
       int Y = StartY;
       int StartPosX = X;
@@ -206,7 +206,7 @@ namespace StdDemo
             // A run of '1's ends at this '0'. Draw it, then move past both the run and this '0'
             // module.
             Rectangle rect = new Rectangle(StartPosX, StartPosY, Width * RectWidth, RectHeight);
-            g.FillRectangle(redbrush, rect);
+            g.FillRectangle(blackBrush, rect);
             StartPosX += Width * RectWidth;
             StartPosX += RectWidth;
             flag = false;
@@ -222,11 +222,11 @@ namespace StdDemo
         if(flag)
         {
           Rectangle rect = new Rectangle(StartPosX, StartPosY, Width * RectWidth, RectHeight);
-          g.FillRectangle(redbrush, rect);
+          g.FillRectangle(blackBrush, rect);
         }
         StartPosY += RectHeight;
       }
-      redbrush.Dispose();
+      blackBrush.Dispose();
     }
 
     private void QRCode_Load(object sender, System.EventArgs e)
@@ -674,7 +674,7 @@ namespace StdDemo
       //draws the rectangle accordingly
       New_Rows = PatternRows;
       New_Cols = PatternCols;
-      SolidBrush redbrush = new SolidBrush(Color.Black);
+      SolidBrush blackBrush = new SolidBrush(Color.Black);
       int X = StartX;
       int Y = StartY;
       int StartPosX = X;
@@ -708,7 +708,7 @@ namespace StdDemo
           else if(RequiredData == '0' && flag)
           {
             Rectangle rect = new Rectangle(StartPosX, StartPosY, Width * RectWidth, RectHeight);
-            g.FillRectangle(redbrush, rect);
+            g.FillRectangle(blackBrush, rect);
             StartPosX += Width * RectWidth;
             StartPosX += RectWidth;
             flag = false;
@@ -722,11 +722,11 @@ namespace StdDemo
         if(flag)
         {
           Rectangle rect = new Rectangle(StartPosX, StartPosY, Width * RectWidth, RectHeight);
-          g.FillRectangle(redbrush, rect);
+          g.FillRectangle(blackBrush, rect);
         }
         StartPosY += RectHeight;
       }
-      redbrush.Dispose();
+      blackBrush.Dispose();
     }
 
     private void btnClose_Click(object sender, System.EventArgs e)
