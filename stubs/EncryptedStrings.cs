@@ -1,4 +1,4 @@
-// Stand-in for the store of hidden strings that the first commit does not hold. The strings stay
+// Stand-in for the store of hidden strings that this project does not hold. The strings stay
 // hidden: every id gives an empty string, and nothing here decodes anything.
 internal static class EncryptedStrings
 {
